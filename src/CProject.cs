@@ -172,17 +172,17 @@ namespace MViewWin
         /// </summary>
         public string GetTempFolder()
         {
-            string strDir = Path.GetDirectoryName(strFilename);
+            string strDir = string.IsNullOrEmpty(strFilename) ? null : Path.GetDirectoryName(strFilename);
             if (string.IsNullOrEmpty(strDir))
             {
                 return System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\";
             }
             else
             {
-                string temp = string.Format(@"{0}\temp_{1}\", strDir, strName);
+                string temp = string.Format("{0}{2}temp_{1}{2}", strDir, strName, Path.DirectorySeparatorChar);
                 if (!Directory.Exists(temp))
                 {
-                    temp = string.Format(@"{0}\temp\", strDir);
+                    temp = string.Format("{0}{1}temp{1}", strDir, Path.DirectorySeparatorChar);
                 }
                 return temp;
             }
@@ -194,7 +194,7 @@ namespace MViewWin
         /// </summary>
         public string GetOutFolder()
         {
-            string strDir = Path.GetDirectoryName(strFilename);
+            string strDir = string.IsNullOrEmpty(strFilename) ? null : Path.GetDirectoryName(strFilename);
             if (string.IsNullOrEmpty(strDir))
             {
                 strDir = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -202,7 +202,7 @@ namespace MViewWin
             else
             {
                 // A separator is added before "player" is appended, so the path joins correctly.
-                if (!Path.EndsInDirectorySeparator(strDir)) strDir += Path.DirectorySeparatorChar.ToString();
+                if (!strDir.EndsWith(Path.DirectorySeparatorChar) && !strDir.EndsWith(Path.AltDirectorySeparatorChar)) strDir += Path.DirectorySeparatorChar.ToString();
 
                 if (Directory.Exists(strDir + @"player"))
                 {
@@ -221,7 +221,7 @@ namespace MViewWin
         /// </summary>
         public string GetProjectFolder()
         {
-            string strDir = Path.GetDirectoryName(strFilename);
+            string strDir = string.IsNullOrEmpty(strFilename) ? null : Path.GetDirectoryName(strFilename);
             if (!string.IsNullOrEmpty(strDir))
             {
                 return strDir + @"\";
@@ -231,14 +231,14 @@ namespace MViewWin
 
         public bool OutFolderExists()
         {
-            string strDir = Path.GetDirectoryName(strFilename);
+            string strDir = string.IsNullOrEmpty(strFilename) ? null : Path.GetDirectoryName(strFilename);
             if (string.IsNullOrEmpty(strDir))
             {
                 return false;
             }
             else
             {
-                if (!Path.EndsInDirectorySeparator(strDir)) strDir += Path.DirectorySeparatorChar.ToString();
+                if (!strDir.EndsWith(Path.DirectorySeparatorChar) && !strDir.EndsWith(Path.AltDirectorySeparatorChar)) strDir += Path.DirectorySeparatorChar.ToString();
 
                 if (!Directory.Exists(strDir + @"player"))
                 {
@@ -381,7 +381,7 @@ namespace MViewWin
         private Dictionary<string, string> ReadLines(string str)
         {
             Dictionary<string, string> tmp = new Dictionary<string, string>();
-            string[] lines = str.Split("\r\n", StringSplitOptions.TrimEntries);
+            string[] lines = str.Split("\r\n").Select(l => l.Trim()).ToArray();
             string key;
             string val;
             foreach (string line in lines)
@@ -403,7 +403,7 @@ namespace MViewWin
         private List<string> ReadFilenames(string str, int nIndex)
         {
             List<string> tmp = new List<string>();
-            string[] lines = str.Split("\r\n", StringSplitOptions.TrimEntries);
+            string[] lines = str.Split("\r\n").Select(l => l.Trim()).ToArray();
             foreach (string line in lines)
             {
                 if (!string.IsNullOrWhiteSpace(line))

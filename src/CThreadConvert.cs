@@ -28,7 +28,7 @@ namespace MViewWin
 
 
 
-        public CThreadConvert(frmMain frm, CFormat fmt, string strFile, string strDir, string strFileOut, string strStill, long nStillTime )
+        public CThreadConvert(frmMain frm, CFormat fmt, string strFile, string strDir, string strFileOut, string strStill, long nStillTime = 0)
         {
             m_fmt = fmt;
             m_Parent = frm;
@@ -162,7 +162,7 @@ namespace MViewWin
 
                 if (!m_bRunning)
                 {
-                    proc.Kill(true);
+                    proc.Kill();
                     Thread.Sleep(1000);
                     // Delete the file
                     MiscFunctions.ThreadDelete(m_strDir + m_strFileOut);

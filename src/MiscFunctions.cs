@@ -482,7 +482,7 @@ namespace MViewWin
         //////////////////////////////////////////////////////////
         /// <summary>ShowMessage</summary>
         /// Show message on form
-        public static DialogResult ShowMessage(IWin32Window wnd, string strTitle, string strMsg, MessageBoxButtons nBtns, string strLink = null, bool bLink = false, int nLinkLength = 0)
+        public static DialogResult ShowMessage(IWin32Window wnd, string strTitle, string strMsg, MessageBoxButtons nBtns = MessageBoxButtons.OK, string strLink = null, bool bLink = false, int nLinkLength = 0)
         {
             frmMessage frmMsg = new frmMessage();
             frmMsg.strTitle = strTitle;

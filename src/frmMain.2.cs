@@ -44,7 +44,7 @@ namespace MViewWin
 
                     if (!m_Project.Save())
                     {
-                        AddLog("Project save failed.");
+                        AddLog("Project save failed.", true);
                         MiscFunctions.ShowMessage(this, "Error", "Error saving project.", MessageBoxButtons.OK);
                         return;
                     }
@@ -308,7 +308,7 @@ namespace MViewWin
 
             // This runs after the Yes answer and also when the project is already clean. That way
             // listInputs and the other project fields match the UI before they are read.
-            UpdateSaveProject();
+            UpdateSaveProject(false);
 
             foreach (CFormat finput in m_Project.listInputs)
             {
@@ -415,7 +415,7 @@ namespace MViewWin
 
             string strPath = GetProjectPath();
 
-            if (!Path.EndsInDirectorySeparator(strPath))
+            if (!strPath.EndsWith(Path.DirectorySeparatorChar) && !strPath.EndsWith(Path.AltDirectorySeparatorChar))
             {
                 strPath += Path.DirectorySeparatorChar;
             }

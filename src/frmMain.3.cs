@@ -4,12 +4,9 @@ using System.Threading;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MediaInfo.DotNetWrapper;
 using MViewWin.Properties;
 using LibVLCSharp.Shared;
-using System.Diagnostics.Metrics;
 using System.ComponentModel;
-using static MediaInfo.DotNetWrapper.Enums;
 
 namespace MViewWin
 {
@@ -121,7 +118,7 @@ namespace MViewWin
 			string strDirecctory = string.Empty;
 			// An unsaved project has no file name, and in that case the result is an empty string
 			// rather than null.
-			string? strPath = Path.GetDirectoryName(m_Project.strFilename);
+			string? strPath = string.IsNullOrEmpty(m_Project.strFilename) ? null : Path.GetDirectoryName(m_Project.strFilename);
 			if(!string.IsNullOrEmpty(strPath))
 				strDirecctory = strPath;
 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using LibVLCSharp;
 using LibVLCSharp.WinForms;
 using Microsoft.VisualBasic;
-using MediaInfo.Wrapper;
 using Microsoft.Win32;
 using System.Media;
 using System.Xml.Linq;
@@ -630,7 +629,7 @@ namespace MViewWin
 
             m_bDirector = true;
             UpdateDirectorCtrls();
-            PlaybarMsg(MSGS.PBAR_PLAY);
+            PlaybarMsg(MSGS.PBAR_PLAY, 0);
 
             //Show tip
             Button btn = (Button)sender;

@@ -691,7 +691,7 @@ namespace MViewWin
                     // 7000.
                     Dictionary<long, int> copy = new Dictionary<long, int>();
 
-                    foreach (KeyValuePair<long, int> pair in m_listDirector.Where(a => a.Value == nBoxID))
+                    foreach (KeyValuePair<long, int> pair in m_listDirector.Where(a => a.Value == nBoxID).ToList())
                     {
                         if (nCurStart < nStart)        //shift down
                         {
@@ -721,7 +721,7 @@ namespace MViewWin
                 //Update director box times as a result of duration changes
                 if (nEnd > 0)
                 {
-                    foreach (KeyValuePair<long, int> pair in m_listDirector.Where(a => a.Value == nBoxID))
+                    foreach (KeyValuePair<long, int> pair in m_listDirector.Where(a => a.Value == nBoxID).ToList())
                     {
                         // Drops this box's switch points that, measured from the new start, fall
                         // past the new end marker. An end of 0 skips this check.

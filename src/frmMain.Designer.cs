@@ -1258,6 +1258,7 @@ public partial class frmMain
     this.chkBanner.TextAlign = ContentAlignment.MiddleCenter;
     this.chkBanner.UseVisualStyleBackColor = false;
     this.chkBanner.Click += new EventHandler(this.chkBanner_Click);
+    this.chkBanner.Paint += new PaintEventHandler(this.chkBanner_Paint);
     this.chkPageImg.FlatStyle = FlatStyle.System;
     this.chkPageImg.Location = new Point(252, 70);
     this.chkPageImg.Name = "chkPageImg";
@@ -1268,6 +1269,7 @@ public partial class frmMain
     this.chkPageImg.TextAlign = ContentAlignment.MiddleCenter;
     this.chkPageImg.UseVisualStyleBackColor = false;
     this.chkPageImg.Click += new EventHandler(this.chkPageImg_Click);
+    this.chkPageImg.Paint += new PaintEventHandler(this.chkPageImg_Paint);
     this.btnBannerText.FlatAppearance.BorderSize = 0;
     this.btnBannerText.FlatStyle = FlatStyle.Flat;
     this.btnBannerText.Location = new Point(171, 119);

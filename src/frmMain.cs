@@ -52,13 +52,13 @@ namespace MViewWin
         private bool m_bCanceling;
 
         public PBarMsg PlaybarMessage;
-        public delegate void UpdateProcessing(bool bRead, string strPath, int tVer, long tPosition, int tFrame);
+        public delegate void UpdateProcessing(long nFrame, long nTotalFrames, string strFile);
         public UpdateProcessing statusProcessing;
-        public delegate void WorkerFinished();
+        public delegate void WorkerFinished(bool bFinished, int nThread);
         public WorkerFinished workerFinished;
-        public delegate void VidCtrlMessage(int nID, int nWhat, string strParam1);
+        public delegate void VidCtrlMessage(int nCtrlID, int nMsgType, int nData1, long nData2);
         public VidCtrlMessage vidMessage;
-        public delegate void ConvertMessage(EConvMgs eWhat, CProgress progress);
+        public delegate void ConvertMessage(int nFmtID, int nMsgType, int nData1);
         public ConvertMessage convMessage;
         #endregion
 

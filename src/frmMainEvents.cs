@@ -409,7 +409,7 @@ namespace MViewWin
 					}
 
 					// Delete key in dictionary
-					foreach (KeyValuePair<long, int> item in m_listDirector)
+					foreach (KeyValuePair<long, int> item in m_listDirector.ToList())
 					{
 						if ((item.Value == nCtrlID) && (m_listDirector.ContainsKey(item.Key)))
 							m_listDirector.Remove(item.Key);
@@ -627,7 +627,7 @@ namespace MViewWin
 				if (fmtNew.nStartTime >= fmtNew.nDuration)
 				{
 					Dictionary<long, int> dicTemp = new Dictionary<long, int>();
-					foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == nCtrlID))
+					foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == nCtrlID).ToList())
 					{
 						if (item.Key - fmtNew.nStartTime > 0)
 							dicTemp.Add(item.Key - fmtNew.nStartTime, nCtrlID);
@@ -646,7 +646,7 @@ namespace MViewWin
 					long nDuration = fmtNew.nDuration;
 					if (nDuration > 0)
 					{
-						foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == fmtNew.nID))
+						foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == fmtNew.nID).ToList())
 						{
 							if (item.Key > nDuration)
 								m_listDirector.Remove(item.Key);
@@ -656,7 +656,7 @@ namespace MViewWin
 					fmtNew.nStartTime = 0;
 				}
 				// Switch points that would fall past the end of the new clip are dropped.
-				foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == nCtrlID))
+				foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == nCtrlID).ToList())
 				{
 					if (item.Key + fmtNew.nStartTime > fmtNew.nDuration)
 						m_listDirector.Remove(item.Key);

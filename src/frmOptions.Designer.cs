@@ -199,7 +199,6 @@ namespace MViewWin
             this.txtStillTime.Location = new System.Drawing.Point(118, 20);
             this.txtStillTime.MaxLength = 5;
             this.txtStillTime.Name = "txtStillTime";
-            this.txtStillTime.PlaceholderText = "seconds";
             this.txtStillTime.Size = new System.Drawing.Size(98, 21);
             this.txtStillTime.TabIndex = 1;
             // 

@@ -112,7 +112,7 @@ namespace MViewWin
                 // In trial mode, Escape acts like "Continue Trial".
                 if (m_nType == 0)
                 {
-                    DialogResult = DialogResult.Continue;
+                    DialogResult = DialogResult.OK;
                     Close();
                 }
                 else
@@ -135,7 +135,7 @@ namespace MViewWin
         private void btnContinue_Click(object sender, EventArgs e)
         {
             if (m_nType == 0)
-                DialogResult = DialogResult.Continue;
+                DialogResult = DialogResult.OK;
             else
             {
                 // Reset to 0 before Close, or FormClosing would cancel the close.
