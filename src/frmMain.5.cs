@@ -579,7 +579,7 @@ namespace MViewWin
 
             if (Directory.Exists(m_strPlayerFolder))
             {
-                System.Diagnostics.Process.Start("Explorer.exe", m_strPlayerFolder);
+                System.Diagnostics.Process.Start("Explorer.exe", "\"" + m_strPlayerFolder.TrimEnd('\\') + "\"");
             }
         }
 

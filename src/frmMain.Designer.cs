@@ -1227,7 +1227,7 @@ public partial class frmMain
     this.btnInfoBgImg.Text = "?";
     this.btnInfoBgImg.UseVisualStyleBackColor = true;
     this.chkStill.FlatStyle = FlatStyle.System;
-    this.chkStill.ForeColor = Color.FromArgb(0, 220, 220, 220);
+    this.chkStill.ForeColor = Color.FromArgb(220, 220, 220);
     this.chkStill.Location = new Point(252, 43);
     this.chkStill.Name = "chkStill";
     this.chkStill.Size = new Size(66 /*0x42*/, 17);
@@ -1472,7 +1472,7 @@ public partial class frmMain
     this.Controls.Add((Control) this.menuMain);
     this.Controls.Add((Control) this.panelCreate);
     this.Font = new Font("Tahoma", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
-    this.ForeColor = Color.FromArgb(0, 220, 220, 220);
+    this.ForeColor = Color.FromArgb(220, 220, 220);
     this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
     this.KeyPreview = true;
     this.MainMenuStrip = this.menuMain;

@@ -805,7 +805,7 @@ namespace MViewWin
 				// folder exists.
 				if (Directory.Exists(m_strPlayerFolder))
 				{
-					Process.Start("Explorer.exe", m_strPlayerFolder);
+					Process.Start("Explorer.exe", "\"" + m_strPlayerFolder.TrimEnd('\\') + "\"");
 				}
 			}
 			else
