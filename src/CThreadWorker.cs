@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -56,8 +55,6 @@ namespace MViewWin
             m_nStart = 0;
             m_nEnd = 0;
             m_bFinished = false;
-            m_bCancel = false;
-            m_bExit = false;
         }
 
         public void Add(CFormat input, bool bMaster)
