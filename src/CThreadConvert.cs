@@ -140,13 +140,13 @@ namespace MViewWin
 
                 proc.OutputDataReceived += (sender, e) =>
                 {
-                    if (!m_bRunning) proc.Kill();
+                    if (!m_bRunning && !proc.HasExited) proc.Kill();
                     if (e.Data != null) ProcessMsg(e.Data);
                 };
 
                 proc.ErrorDataReceived += (sender, e) =>
                 {
-                    if (!m_bRunning) proc.Kill();
+                    if (!m_bRunning && !proc.HasExited) proc.Kill();
                     if (e.Data != null) ProcessMsg(e.Data);
                 };
 
@@ -162,7 +162,7 @@ namespace MViewWin
 
                 if (!m_bRunning)
                 {
-                    proc.Kill();
+                    if (!proc.HasExited) proc.Kill();
                     Thread.Sleep(1000);
                     // Delete the file
                     MiscFunctions.ThreadDelete(m_strDir + m_strFileOut);

@@ -594,7 +594,7 @@ namespace MViewWin
             nMin = (int)(fTime / (60));
             fTime -= nMin * (60);
             nSec = (int)(fTime);
-            nMS = (int)((((nTime / 1000.0) - (int)(nTime / 1000.0)) * 1000.0));
+            nMS = (int)(nTime % 1000);
         }
 
 

@@ -51,8 +51,8 @@ namespace MViewWin
 
         private void linkPlayer_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // UseShellExecute must be true on .NET 6 to open a URL in the default browser.
-            var ps = new ProcessStartInfo("https://www.player-site.example")
+            // Explorer.exe opens the address in the default browser.
+            var ps = new ProcessStartInfo("Explorer.exe", "https://www.player-site.example")
             {
                 RedirectStandardError = false,
                 RedirectStandardOutput = false,

@@ -542,11 +542,11 @@ namespace MViewWin
 
         private void fAQToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ProcessStartInfo ps = new ProcessStartInfo("https://www.vendor.example/pages/help");
+            ProcessStartInfo ps = new ProcessStartInfo("Explorer.exe", "https://www.vendor.example/pages/help");
             Process p = new Process();
             ps.RedirectStandardError = false;
             ps.RedirectStandardOutput = false;
-            // Shell execution lets the system open the address in the default browser.
+            // Explorer.exe opens the address in the default browser.
             ps.UseShellExecute = true;
             p.StartInfo = ps;
             p.Start();
@@ -554,7 +554,7 @@ namespace MViewWin
 
         private void contactUsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ProcessStartInfo ps = new ProcessStartInfo("https://www.vendor.example");
+            ProcessStartInfo ps = new ProcessStartInfo("Explorer.exe", "https://www.vendor.example");
             Process p = new Process();
             ps.RedirectStandardError = false;
             ps.RedirectStandardOutput = false;

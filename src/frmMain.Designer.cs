@@ -243,7 +243,7 @@ public partial class frmMain
     this.lblTime.Font = new Font("Lucida Console", 15f, FontStyle.Regular, GraphicsUnit.Pixel);
     this.lblTime.Location = new Point(418, 9);
     this.lblTime.Name = "lblTime";
-    this.lblTime.Size = new Size(224, 14);
+    this.lblTime.Size = new Size(224, 18);
     this.lblTime.TabIndex = 4;
     this.lblTime.Text = "0:00 / 0:00";
     this.lblTime.TextAlign = ContentAlignment.MiddleRight;
@@ -1483,6 +1483,7 @@ public partial class frmMain
     this.Load += new EventHandler(this.frmMain_Load);
     this.Shown += new EventHandler(this.frmMain_Shown);
     this.KeyDown += new KeyEventHandler(this.frmMain_KeyDown);
+    this.KeyUp += new KeyEventHandler(this.frmMain_KeyUp);
     this.Resize += new EventHandler(this.frmMain_Resize);
     panelSyncHeader.ResumeLayout(false);
     this.statBar.ResumeLayout(false);

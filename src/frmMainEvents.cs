@@ -164,6 +164,13 @@ namespace MViewWin
 				BrowseFiles();
 		}
 
+		// ProcessCmdKey takes Space for play/pause; its key-up must not click the focused button.
+		private void frmMain_KeyUp(object sender, KeyEventArgs e)
+		{
+			if (e.KeyData == Keys.Space)
+				e.Handled = true;
+		}
+
 		private void frmMain_Resize(object sender, EventArgs e)
 		{
 			if (!m_bInitialized)

@@ -81,7 +81,7 @@ namespace MViewWin
 
         private void lblMessage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo(strLink);
+            ProcessStartInfo startInfo = new ProcessStartInfo("Explorer.exe", strLink);
             startInfo.UseShellExecute = true;
             Process.Start(startInfo);
         }

@@ -76,12 +76,11 @@ namespace MViewWin
 
         private void LblLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo("https://www.mediaplayer.example/");
+            ProcessStartInfo startInfo = new ProcessStartInfo("Explorer.exe", "https://www.mediaplayer.example/");
             Process process = new Process();
             startInfo.RedirectStandardError = false;
             startInfo.RedirectStandardOutput = false;
-            // .NET 6 can open a URL in the default browser only through the shell; with this
-            // false, Start would try to run the URL as a program.
+            // Explorer.exe opens the address in the default browser.
             startInfo.UseShellExecute = true;
             process.StartInfo = startInfo;
             process.Start();

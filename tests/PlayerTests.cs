@@ -63,6 +63,32 @@ namespace MViewWin.Tests
         }
 
         [Fact]
+        public void ConversionCancelledMidwayIsReportedAndLeavesNoFiles()
+        {
+            string strDir = Ui.TempDir();
+            string strClip = Ui.Clip(strDir, "cam.mp4", 30);
+            string strTemp = Path.Combine(strDir, "temp") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strTemp);
+            Ui.Run(() =>
+            {
+                frmMain frm = Ui.StartMain();
+                CFormat fmt = (CFormat)Ui.Call(frm, "AddFile", strClip, true);
+                CThreadConvert conv = new CThreadConvert(frm, fmt, strClip, strTemp, fmt.strConvertedFile, fmt.strStill);
+                List<int> listMsgs = new List<int>();
+                frm.convMessage = (nFmtID, nMsgType, nData1) =>
+                {
+                    listMsgs.Add(nMsgType);
+                    if (nMsgType == MSGCONVERT.PROGRESS) conv.Close();
+                };
+                conv.Start();
+                Assert.True(Ui.Wait(() => listMsgs.Contains(MSGCONVERT.CANCELED) || listMsgs.Contains(MSGCONVERT.ERROR), 60));
+                Assert.True(listMsgs.Contains(MSGCONVERT.CANCELED));
+                Assert.Empty(Directory.GetFiles(strTemp));
+                Ui.Close(frm);
+            });
+        }
+
+        [Fact]
         public void GenerateWritesThePlayerFolder()
         {
             string strDir = Ui.TempDir();

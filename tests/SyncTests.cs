@@ -69,6 +69,13 @@ namespace MViewWin.Tests
         }
 
         [Fact]
+        public void TimesShowTheirMilliseconds()
+        {
+            Assert.Equal("00:02.010", MiscFunctions.GetTimesStr(2010));
+            Assert.Equal("00:04.350", MiscFunctions.GetTimesStr(4350));
+        }
+
+        [Fact]
         public void RemovingAVideoRemovesItsSwitchPoints()
         {
             string strDir = Ui.TempDir();

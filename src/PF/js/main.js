@@ -36,7 +36,7 @@ function update() {
     for (var i = 0; i < DIRCUT.length; i++) if (DIRCUT[i].time <= video.currentTime) n = i;
     if (n != cut) {
         cut = n;
-        if (n > -1) select(DIRCUT[n].cam - 1);
+        select(n > -1 ? DIRCUT[n].cam - 1 : START);
     }
     for (var i = 0; i < buttons.length; i++) buttons[i].disabled = !available(i);
     if (video.duration) document.getElementById("seek").value = video.currentTime / video.duration * 1000;
