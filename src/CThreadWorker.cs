@@ -216,13 +216,15 @@ namespace MViewWin
             }
             m_proc = null;
 
-            // Finished before the form is told: CancelProcessing waits on it
+            // CancelProcessing waits on a cancelled encoder, so it is finished before the form is
+            // told; a done one is marked on the form's thread, so only the last of the two to end
+            // finds both finished and shows the result once.
             m_bRunning = false;
-            m_bFinished = true;
+            if (m_bCancel) m_bFinished = true;
             if (m_bExit) return;
             try
             {
-                m_Parent.Invoke(m_Parent.workerFinished, bDone, m_nType);
+                m_Parent.Invoke(new Action(() => { m_bFinished = true; m_Parent.workerFinished(bDone, m_nType); }));
             }
             catch (Exception)
             {
