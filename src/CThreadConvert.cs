@@ -108,6 +108,7 @@ namespace MViewWin
             process.StartInfo = psi;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
 
             if (System.IO.File.Exists(m_strDir + m_strStill))
             {
@@ -119,7 +120,7 @@ namespace MViewWin
         //
         private void ConvertInputFile()
         {
-            Process proc;
+            Process proc = null;
             m_bRunning = true;
             m_Parent.Invoke(m_Parent.convMessage, m_nFmtID, MSGCONVERT.START, 0);
             Thread.Sleep(1000); // 1 second
@@ -179,6 +180,7 @@ namespace MViewWin
             }
             catch (Exception ex)
             {
+                if (proc != null) proc.Dispose();
                 m_bRunning = false;
                 m_Parent.Invoke(m_Parent.convMessage, m_nFmtID, MSGCONVERT.ERROR, 0);
             }
@@ -195,7 +197,7 @@ namespace MViewWin
                 while (nPos < nTemp && str[nPos] == ' ') ++nPos;
                 string strCount = "";
                 while (nPos < nTemp && str[nPos] != ' ') strCount += str[nPos++];
-                long nCount = long.Parse(strCount);
+                if (!long.TryParse(strCount, out long nCount)) return;
                 nCount = (int)(((float)nCount / (float)m_nFrames) * 100.0);
                 m_Parent.Invoke(m_Parent.convMessage, m_nFmtID, MSGCONVERT.PROGRESS, (int)nCount);
             }

@@ -86,8 +86,6 @@ namespace MViewWin
                 return 640;
 
             int nReturn = 640; //default 360
-            // Indexes 9 and 10 pass the check and fall to the default, giving 1024 rather than
-            // their listed widths.
             switch (nIndex)
             {
                 case 0: nReturn = 0; break;
@@ -99,6 +97,8 @@ namespace MViewWin
                 case 6: nReturn = 1280; break;
                 case 7: nReturn = 1600; break;
                 case 8: nReturn = 1920; break;
+                case 9: nReturn = 2048; break;
+                case 10: nReturn = 2560; break;
 
                 default: nReturn = 1024; break;
             }

@@ -32,6 +32,7 @@ namespace MViewWin
             process.StartInfo = psi;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
 
             if (File.Exists(strDir + strStill)) return true;
             return false;
@@ -492,7 +493,9 @@ namespace MViewWin
             frmMsg.bHasLink = bLink;
             frmMsg.nLinkLength = (int)nLinkLength;
             frmMsg.ShowDialog(wnd);
-            return frmMsg.GetRes();
+            DialogResult res = frmMsg.GetRes();
+            frmMsg.Dispose();
+            return res;
         }
 
         //////////////////////////////////////////////////////////
@@ -704,7 +707,7 @@ namespace MViewWin
             fmt.bVideo = (String.IsNullOrEmpty(fmt.strCodecVideo) == false);
             fmt.bAudio = (String.IsNullOrEmpty(fmt.strCodecAudio) == false);
             double dRate = 0;
-            if(Double.TryParse(info.Get(StreamKind.Video, 0, "FrameRate"), out dRate)) fmt.dFrameRate = dRate;
+            if(Double.TryParse(info.Get(StreamKind.Video, 0, "FrameRate"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dRate)) fmt.dFrameRate = dRate;
         
             fmt.nFrames = (long)(fmt.dFrameRate * fmt.nDuration / 1000);
         }
