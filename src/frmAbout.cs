@@ -47,6 +47,7 @@ namespace MViewWin
             Button b = (Button)sender;
             Pen p = new Pen(Color.FromArgb(220, 220, 220));
             e.Graphics.DrawRectangle(p, 0, 0, b.Width - 1, b.Height - 1);
+            p.Dispose();
         }
 
         private void linkPlayer_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

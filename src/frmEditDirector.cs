@@ -86,7 +86,7 @@ namespace MViewWin
             ComboBox cb = (ComboBox)sender;
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.CornflowerBlue), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.CornflowerBlue, e.Bounds);
             }
             else
             {
@@ -95,7 +95,8 @@ namespace MViewWin
             // Index is -1 when there is no item to draw, such as for the empty edit area.
             if (e.Index > -1)
             {
-                e.Graphics.DrawString(cb.Items[e.Index].ToString(), cb.Font, new SolidBrush(Color.FromArgb(224, 224, 224)), e.Bounds.X + 2, e.Bounds.Y);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(224, 224, 224)))
+                    e.Graphics.DrawString(cb.Items[e.Index].ToString(), cb.Font, brush, e.Bounds.X + 2, e.Bounds.Y);
             }
         }
 
@@ -279,6 +280,7 @@ namespace MViewWin
             // Width - 1 and Height - 1 keep the right and bottom edges of the border inside the
             // button.
             e.Graphics.DrawRectangle(p, 0, 0, b.Width - 1, b.Height - 1);
+            p.Dispose();
         }
 
         private void btnOK_Paint(object sender, PaintEventArgs e)
@@ -286,6 +288,7 @@ namespace MViewWin
             Button b = (Button)sender;
             Pen p = new Pen(Color.FromArgb(220, 220, 220));
             e.Graphics.DrawRectangle(p, 0, 0, b.Width - 1, b.Height - 1);
+            p.Dispose();
         }
     }
 }

@@ -203,6 +203,7 @@ namespace MViewWin
             Button b = (Button)sender;
             Pen p = new Pen(Color.FromArgb(220, 220, 220));
             e.Graphics.DrawRectangle(p, 0, 0, b.Width - 1, b.Height - 1);
+            p.Dispose();
         }
     }
 }

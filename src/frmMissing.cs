@@ -144,6 +144,7 @@ namespace MViewWin
             // DrawRectangle covers width+1 by height+1 pixels, so subtracting 1 keeps the right
             // and bottom edges inside the button.
             e.Graphics.DrawRectangle(borderPen, 0, 0, btnSender.Width - 1, btnSender.Height - 1);
+            borderPen.Dispose();
         }
 
         #endregion
@@ -161,13 +162,13 @@ namespace MViewWin
             openFile.CheckFileExists = true;
             openFile.CheckPathExists = true;
             openFile.Filter = "Video files (*.mp4;*.mov;*.mpg;*.avi;*.flv;*.webm;*.mkv;*.wmv;*.ogg;*.vob)|*.mp4;*.mov;*.mpg;*.avi;*.flv;*.webm;*.mkv;*.wmv;*.ogg;*.vob|All files (*.*)|*.*";
-            openFile.InitialDirectory = Path.GetFullPath(strFile);
+            openFile.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(strFile));
             openFile.Title = "Select video file";
 
             // Cancel maps to an empty string, which the browse handlers treat as "no change".
-            if (openFile.ShowDialog() == DialogResult.Cancel)
-                return string.Empty;
-            return openFile.FileName;
+            string strResult = (openFile.ShowDialog() == DialogResult.Cancel) ? string.Empty : openFile.FileName;
+            openFile.Dispose();
+            return strResult;
         }
 
         private void btnBrowseFile1_Click(object sender, EventArgs e)

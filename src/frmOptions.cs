@@ -138,11 +138,11 @@ namespace MViewWin
             // Properties change here at once, so the caller sees these values even if the dialog
             // is then cancelled.
             this.NumVideos = 9;
-            this.VideoBitrate = 0;
+            this.VideoBitrate = 4;
             this.AudioBitrate = 2;
             this.AudioSamplerate = 1;
             this.StillSeconds = 1;
-            this.VideoSize = 0;
+            this.VideoSize = 5;
             this.RandomDir = false;
             this.MedQResize = false;
             this.PreprocessSpeed = 0;
