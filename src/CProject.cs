@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -274,9 +275,9 @@ namespace MViewWin
             // A framerate that does not parse as a number is saved as "Auto". "Auto" itself does
             // not parse, so it stays "Auto".
             double d = 30.0;
-            if(!double.TryParse(strFramerate, out d))
+            if(!double.TryParse(strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                 strFramerate = "Auto";
-            if (!double.TryParse(strFramerateDev, out d))
+            if (!double.TryParse(strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                 strFramerateDev = "Auto";
 
             StringBuilder sb = new StringBuilder();
@@ -519,9 +520,9 @@ namespace MViewWin
                 this.strFramerateDev = string.IsNullOrWhiteSpace(strFramerateDev) ? "Auto" : new string(strFramerateDev);
 
                 double d = 30.0;
-                if (!double.TryParse(this.strFramerate, out d))
+                if (!double.TryParse(this.strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                     this.strFramerate = "Auto";
-                if (!double.TryParse(this.strFramerateDev, out d))
+                if (!double.TryParse(this.strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                     this.strFramerateDev = "Auto";
 
                 // A missing ENABLEDEV reads as 0, while a new project starts with 1.

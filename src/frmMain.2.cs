@@ -1,4 +1,5 @@
 using MediaInfo;
+using System.Globalization;
 using System.Reflection;
 using System.Text;
 
@@ -616,7 +617,7 @@ namespace MViewWin
             // entry 12500→3 becomes "{time:12.5,cam:3}".
             foreach (var item in m_Project.listDirector.OrderBy(a => a.Key))
             {
-                sbIndex.AppendFormat("{{time:{0},cam:{1}}},", item.Key / 1000.0, item.Value);
+                sbIndex.AppendFormat(CultureInfo.InvariantCulture, "{{time:{0},cam:{1}}},", item.Key / 1000.0, item.Value);
             }
 
             // This removes the trailing comma. When there are no cuts the string stays empty.
@@ -640,9 +641,9 @@ namespace MViewWin
 
             if (!string.IsNullOrWhiteSpace(m_Project.strBannerText))
             {
-                // Quotes are escaped and line breaks become <br/> so the banner text can be placed
-                // inside a quoted script string.
-                strBannerText = m_Project.strBannerText.Replace("\"", "\\\"");
+                // Backslashes and quotes are escaped and line breaks become <br/> so the banner text
+                // can be placed inside a quoted script string.
+                strBannerText = m_Project.strBannerText.Replace("\\", "\\\\").Replace("\"", "\\\"");
                 strBannerText = strBannerText.Replace("'", "\\'");
                 strBannerText = strBannerText.Replace("\r", "");
                 strBannerText = strBannerText.Replace("\n", @"<br/>");
@@ -713,7 +714,7 @@ namespace MViewWin
             // from the combo text, and that parse throws if the text is not a number.
             if (comboFramerate.SelectedIndex > 0)
             {
-                nFrames = GetFrames(double.Parse(comboFramerate.Text));
+                nFrames = GetFrames(double.Parse(comboFramerate.Text, CultureInfo.InvariantCulture));
             }
 
             m_Thread.SetFrames(nFrames);

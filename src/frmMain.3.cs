@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Threading;
 using System.Collections.Generic;
@@ -367,30 +368,28 @@ namespace MViewWin
 				else
                 {
 					bool bFound = false;
-                    CFormat fmtComp = null;
+                    CFormat fmtComp = fmt;
 					foreach (CComp comp in pMain.Controls)
 					{
 						if (!comp.IsPlaceholder())
                         {
 							if (fmt.nState == (int)EState.Changed)
                             {
-								fmtComp = comp.GetFormatUpdated();
-								if (fmtComp.nID == fmt.nID)
+								if (comp.GetFormatUpdated().nID == fmt.nID)
                                 {
                                     bFound = false;
 									fmtComp = comp.GetFormatOriginal();
 									break;
 								}
 							}
-							fmtComp = comp.GetFormat();
-							if (fmtComp.nID == fmt.nID)
+							if (comp.GetFormat().nID == fmt.nID)
 							{
 								bFound = true;
 								break;
 							}
 						}
 					}
-					if (!bFound && fmtComp != null)
+					if (!bFound)
                     {
 						if (!MiscFunctions.DeleteFile(tempFolder + fmtComp.strConvertedFile))
 							AddLog("Could not delete file", true, fmtComp.strConvertedFile);
@@ -460,7 +459,7 @@ namespace MViewWin
             double dFramerate = 0;
             // Only text that parses as a number is kept as the frame rate. Anything else is stored
             // as "Auto".
-            if (double.TryParse(comboFramerate.Text, out dFramerate))
+            if (double.TryParse(comboFramerate.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFramerate))
                 m_Project.strFramerate = new string(comboFramerate.Text);
             else
                 m_Project.strFramerate = "Auto";
@@ -470,7 +469,7 @@ namespace MViewWin
 			m_Project.nAudioSamplerateDev = comboAudioSamplerateDev.SelectedIndex;
 			m_Project.nOutSizeDev = comboOutSizeDev.SelectedIndex;
             dFramerate = 0;
-            if (double.TryParse(comboFramerateDev.Text, out dFramerate))
+            if (double.TryParse(comboFramerateDev.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFramerate))
                 m_Project.strFramerateDev = new string(comboFramerateDev.Text);
             else
                 m_Project.strFramerateDev = "Auto";

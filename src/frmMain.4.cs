@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -342,7 +343,7 @@ namespace MViewWin
             // Values that fail to parse, are at or below zero, or exceed 120 are corrected: "150"
             // becomes "120", while "abc" or "0" fall back to the first list item. "Auto" is kept
             // as typed.
-            if (!double.TryParse(str, out d) || d < 0.00001 || d > 120.0)
+            if (!double.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out d) || d < 0.00001 || d > 120.0)
             {
                 if (d > 120.0)
                 {
@@ -778,15 +779,15 @@ namespace MViewWin
             int iSel = -1;
             foreach (ListViewItem item in listDir.Items)
             {
+                iSel++;
                 if (nTime == (long)item.Tag)
                 {
                     item.Selected = true;
-                    break;
+                    return iSel;
                 }
-                iSel++;
             }
 
-            return iSel;
+            return -1;
         }
 
         private void DeleteDirector()

@@ -81,7 +81,7 @@ namespace MViewWin
 
                 d = WndHeight / (nHeight * 3);
 
-                while (d < 1.0)
+                while (d < 1.0 && nHeight > 10)
                 {
                     nHeight -= 10;
                     nWidth = (int)(nHeight * 1.32978);
@@ -98,7 +98,7 @@ namespace MViewWin
 
                 d = WndHeight / (nHeight * 2);
 
-                while (d < 1.0)
+                while (d < 1.0 && nHeight > 10)
                 {
                     nHeight -= 10;
                     nWidth = (int)(nHeight * 1.32978);
@@ -353,6 +353,7 @@ namespace MViewWin
             Pen pen = new Pen(Color.FromArgb(220, 220, 220));
 
             e.Graphics.DrawRectangle(pen, 0, 0, btn.Width - 1, btn.Height - 1);
+            pen.Dispose();
         }
 
         private void btnCreate_Paint(object sender, PaintEventArgs e)
@@ -360,6 +361,7 @@ namespace MViewWin
             Button btn = (Button)sender;
             Pen pen = new Pen(btn.Enabled ? System.Drawing.Color.FromArgb(220, 220, 220) : m_clrDisabled);
             e.Graphics.DrawRectangle(pen, 0, 0, btn.Width - 1, btn.Height - 1);
+            pen.Dispose();
 
             Brush brush = new SolidBrush(btn.Enabled ? System.Drawing.Color.Gold : m_clrDisabled);
             btn.Text = string.Empty;
@@ -380,6 +382,7 @@ namespace MViewWin
             Pen pen = new Pen(Color.FromArgb(220, 220, 220));
 
             e.Graphics.DrawRectangle(pen, 0, 0, btn.Width - 1, btn.Height - 1);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -393,7 +396,7 @@ namespace MViewWin
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.CornflowerBlue), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.CornflowerBlue, e.Bounds);
             }
             else
             {
@@ -403,7 +406,8 @@ namespace MViewWin
             // Draw the text  
             if (e.Index > -1)
             {
-                e.Graphics.DrawString((string)cb.Items[e.Index], cb.Font, new SolidBrush(Color.FromArgb(224, 224, 224)),
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(224, 224, 224)))
+                    e.Graphics.DrawString((string)cb.Items[e.Index], cb.Font, brush,
                                 e.Bounds.X + 2, e.Bounds.Y + 1);
             }
          }

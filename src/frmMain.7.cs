@@ -6,6 +6,7 @@ using LibVLCSharp.Shared;
 using System.Linq;
 using System.Windows.Forms;
 using System;
+using System.Globalization;
 using Application = System.Windows.Forms.Application;
 
 namespace MViewWin
@@ -86,23 +87,22 @@ namespace MViewWin
                     if (fmat.nState != 1)
                     {
                         bool bFound = false;
-                        CFormat? filesWith = null;
+                        CFormat? filesWith = fmat;
                         foreach (CComp ctrl in pMain.Controls)
                         {
                             if (!ctrl.IsPlaceholder())
                             {
                                 if (fmat.nState == 2)
                                 {
-                                    filesWith = ctrl.GetFormatUpdated();
-                                    if (filesWith.nID == fmat.nID)
+                                    if (ctrl.GetFormatUpdated().nID == fmat.nID)
                                     {
+                                        filesWith = ctrl.GetFormatUpdated();
                                         bFound = false;
                                         break;
                                     }
 
                                 }
-                                filesWith = ctrl.GetFormat();
-                                if (filesWith.nID == fmat.nID)
+                                if (ctrl.GetFormat().nID == fmat.nID)
                                 {
                                     bFound = true;
                                     break;
@@ -110,9 +110,9 @@ namespace MViewWin
                             }
                         }
                         // Files are moved only when no panel's current format matched the input's
-                        // ID. filesWith then holds the last format examined, and its file names
-                        // are used for the move.
-                        if (!bFound && filesWith != null)
+                        // ID: the input's own files, or for a replaced input the panel's updated
+                        // format's files.
+                        if (!bFound)
                         {
                             if (!MiscFunctions.MoveFile(tempOld + filesWith.strConvertedFile, tempPath + filesWith.strConvertedFile))
                             {
@@ -195,7 +195,7 @@ namespace MViewWin
                 double dFR = 0.0;
                 // The frame rate text is kept only if it parses as a number, e.g. "29.97".
                 // Anything else is stored as "Auto".
-                if (double.TryParse(comboFramerate.Text, out dFR))
+                if (double.TryParse(comboFramerate.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFR))
                 {
                     saveProj.strFramerate = new(comboFramerate.Text);
                 }
@@ -209,7 +209,7 @@ namespace MViewWin
                 saveProj.nAudioSamplerateDev = comboAudioSamplerateDev.SelectedIndex;
                 saveProj.nOutSizeDev = comboOutSizeDev.SelectedIndex;
                 dFR = 0.0;
-                if (double.TryParse(comboFramerateDev.Text, out dFR))
+                if (double.TryParse(comboFramerateDev.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFR))
                 {
                     saveProj.strFramerateDev = new(comboFramerateDev.Text);
                 }
@@ -338,9 +338,12 @@ namespace MViewWin
                 // for safety reset these temp paths : they both exist
                 m_strPlayerFolder = new string(m_Project.GetOutFolder());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception ends the whole operation with a single generic message.
+                // Any exception ends the whole operation with a single generic message; it is
+                // logged, and the current project gets its lock back.
+                AddLog("Project save failed.", true, ex.Message);
+                m_Project.Lock();
                 MiscFunctions.ShowMessage(this, "Error", "An error occurred while creating project files. Please check input.", MessageBoxButtons.OK);
                 return;
             }

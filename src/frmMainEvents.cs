@@ -145,6 +145,7 @@ namespace MViewWin
 					if (UpdateSaveProject(true) == false)
 					{
 						MiscFunctions.ShowMessage(this, "Error", "There was an error saving project.", MessageBoxButtons.OK);
+						e.Cancel = true;
 						return;
 					}
 				}
@@ -653,7 +654,7 @@ namespace MViewWin
 					long nDuration = fmtNew.nDuration;
 					if (nDuration > 0)
 					{
-						foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == fmtNew.nID).ToList())
+						foreach (KeyValuePair<long, int> item in m_listDirector.Where(a => a.Value == nCtrlID).ToList())
 						{
 							if (item.Key > nDuration)
 								m_listDirector.Remove(item.Key);
