@@ -39,7 +39,7 @@ namespace MViewWin
         bool m_bMaster;
         bool m_bRunning;
         Label m_lblMaster;
-        bool m_bThreadParam;
+        volatile bool m_bThreadParam;
         long m_nThreadParam1;
         long m_nThreadParam2;
         bool m_bPlaceholder;
@@ -413,6 +413,7 @@ namespace MViewWin
             };
             timer.Tick += TimerHover_Tick;
             timer.Start();
+            Disposed += (s, e) => timer.Dispose();
 
             m_btnHoverRight = new CHoverBtns(this, false);
             m_btnHoverRight.Left = m_nWidth - 48;
@@ -589,10 +590,10 @@ namespace MViewWin
                         return;
                     }
 
-                    // Invoke blocks this libvlc thread until the main window has handled the
-                    // message. Exceptions, for example once the form is disposed, are swallowed
-                    // below.
-                    m_pParent.Invoke(m_pParent.vidMessage, m_nID, MSGS.MSG_VIDTIME, m_bMaster ? 1 : 0, m_nCurrentTime + 200);
+                    // BeginInvoke does not block this libvlc thread, as a player Stop on the main
+                    // window's thread waits for it. Exceptions, for example once the form is
+                    // disposed, are swallowed below.
+                    m_pParent.BeginInvoke(m_pParent.vidMessage, m_nID, MSGS.MSG_VIDTIME, m_bMaster ? 1 : 0, m_nCurrentTime + 200);
                 }
             }
             catch (Exception)
@@ -625,7 +626,7 @@ namespace MViewWin
                         IssueThreadCall(THREAD.STOP, 0);
                         return;
                     }
-                    m_pParent.Invoke(m_pParent.vidMessage, m_nID, MSGS.MSG_VIDTIME, m_bMaster ? 1 : 0, m_nCurrentTime);
+                    m_pParent.BeginInvoke(m_pParent.vidMessage, m_nID, MSGS.MSG_VIDTIME, m_bMaster ? 1 : 0, m_nCurrentTime);
                 }
             }
             catch (Exception)
@@ -787,7 +788,7 @@ namespace MViewWin
                                     if (!m_mp.IsPlaying)
                                     {
                                         m_mp.Play();
-                                        m_Playbar.SetPlay(true);
+                                        m_pParent.BeginInvoke(new Action(() => m_Playbar.SetPlay(true)));
                                         m_nPlayState = PLAY.PLAYING;
 
                                         m_pParent.Invoke(m_pParent.vidMessage, m_nID, MSGS.MSG_UNPAUSED, 0, 0);
@@ -824,7 +825,7 @@ namespace MViewWin
                         }
 
                         m_mp.Media = null;
-                        m_Playbar.SetTime(0);
+                        m_pParent.BeginInvoke(new Action(() => m_Playbar.SetTime(0)));
                         m_nPlayState = PLAY.STOPPED;
                     }
 
@@ -832,7 +833,7 @@ namespace MViewWin
                     // overwrites it, but media is only created while m_mp.Media is null.
                     if (m_nThreadParam1 == THREAD.START)
                     {
-                        m_Playbar.Hide();
+                        m_pParent.BeginInvoke(new Action(m_Playbar.Hide));
                         m_bPreviewAll = true;
                         if (m_mp.Media == null)
                         {
@@ -852,7 +853,7 @@ namespace MViewWin
                         m_mp.Stop();
                         m_mp.Dispose();
                         m_libv.Dispose();
-                        m_Video.Dispose();
+                        m_pParent.BeginInvoke(new Action(m_Video.Dispose));
                         break;
                     }
                     if (m_nThreadParam1 == THREAD.VOLUME)
@@ -908,7 +909,7 @@ namespace MViewWin
                     if (m_nThreadParam1 == THREAD.PAUSED)
                     {
                         m_nPlayState = PLAY.PAUSED;
-                        m_Playbar.SetPlay(false);
+                        m_pParent.BeginInvoke(new Action(() => m_Playbar.SetPlay(false)));
                     }
                 }
             }
@@ -942,7 +943,7 @@ namespace MViewWin
 
             if (nTime > GetDuration()) //No need to play
             {
-                m_Video.Show();
+                m_pParent.BeginInvoke(new Action(m_Video.Show));
                 return;
             }
 
@@ -1094,14 +1095,14 @@ namespace MViewWin
 
         /// <summary>
         /// Single-slot mailbox for the worker loop. A second call before the loop picks up the
-        /// first overwrites it, so only the latest command runs. Set m_nThreadParam2 and
-        /// m_nThreadParam1 before the loop can see m_bThreadParam, or it may run with stale values.
+        /// first overwrites it, so only the latest command runs. m_nThreadParam1 and
+        /// m_nThreadParam2 are set before m_bThreadParam, so the loop never runs stale values.
         /// </summary>
         private void IssueThreadCall(int nCall, long nParam1)
         {
-            m_bThreadParam = true;
             m_nThreadParam1 = nCall;
             m_nThreadParam2 = nParam1;
+            m_bThreadParam = true;
         }
 
         /// <summary>
@@ -1515,13 +1516,14 @@ namespace MViewWin
         }
 
         /// <summary>
-        /// Stops the timer and worker and releases the player before telling the parent. The 100 ms
-        /// sleep gives the worker loop, which polls every 16 ms, time to see m_bRunning cleared.
+        /// Stops the timer and worker and releases the player before telling the parent. The worker
+        /// loop, which polls every 16 ms, is let end first, as it uses the player.
         /// </summary>
         public void Remove()
         {
             m_timer.Stop();
             m_bRunning = false;
+            m_threadMsg.Join(1000);
             m_mp.Stop();
             m_mp.Dispose();
             m_libv.Dispose(); 

@@ -73,5 +73,15 @@ namespace MViewWin
                 e.Graphics.DrawImage(m_imgArrows, 17, 12, 25, 35);
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_Font.Dispose();
+                m_br.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

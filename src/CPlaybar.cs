@@ -148,7 +148,7 @@ namespace MViewWin
         }
         private void OnBtnMutePaint (object? sender, PaintEventArgs e)
         {
-            Pen pen2 = new Pen (Color.Black);
+            using Pen pen2 = new Pen (Color.Black);
             if (m_bMuteDown)
                 pen2.Color = Color.DarkRed;
             int nSize = 16;
@@ -159,7 +159,7 @@ namespace MViewWin
             e.Graphics.DrawArc (pen2, 1, 1, nSize - 2, nSize - 2, -45, 90);
             e.Graphics.DrawArc (pen2, 1, 1, nSize - 4, nSize - 2, -35, 70);
 
-            Brush br = new SolidBrush (m_bMuteDown ? Color.DarkRed : Color.Black);
+            using Brush br = new SolidBrush (m_bMuteDown ? Color.DarkRed : Color.Black);
             Point[] pts2 = new Point[6];
             pts2[0].X = nSize / 3 + 2;
             pts2[0].Y = nSize / 3 - 1;
@@ -173,9 +173,9 @@ namespace MViewWin
             pts2[4].Y = (int)(nSize / 1.5 - 2);
             pts2[5].X = nSize / 2 - 8;
             pts2[5].Y = nSize / 3 + 1;
+            e.Graphics.FillPolygon (br, pts2);
 
-            // When muted, a red X is drawn over the speaker; the points set above are overwritten
-            // and not used for filling.
+            // When muted, a red X is drawn over the speaker; the points are then reused for it.
             if (m_bMute)
             {
                 pts2[0].X = nSize - 2;
@@ -186,7 +186,7 @@ namespace MViewWin
                 pts2[2].Y = 2;
                 pts2[3].X = nSize - 2;
                 pts2[3].Y = nSize - 2;
-                Pen pen3 = new Pen (Color.Red, 1);
+                using Pen pen3 = new Pen (Color.Red, 1);
                 e.Graphics.DrawLine (pen3, pts2[0], pts2[1]);
                 e.Graphics.DrawLine (pen3, pts2[2], pts2[3]);
             }
@@ -279,7 +279,7 @@ namespace MViewWin
             e.Graphics.DrawLine (m_Pen, ctrl.Width - 2, ctrl.Height - 2, 1, ctrl.Height - 2);
             e.Graphics.DrawLine (m_Pen, 1, ctrl.Height - 2, 1, 1);
 
-            Brush brush = new SolidBrush (Color.Silver);
+            using Brush brush = new SolidBrush (Color.Silver);
             Point[] points = new Point[4];
             points[0].X = 2;
             points[0].Y = 2;
@@ -291,7 +291,7 @@ namespace MViewWin
             points[3].Y = ctrl.Height - 2;
             e.Graphics.FillPolygon (brush, points);
 
-            Brush brush2 = new SolidBrush (Color.CornflowerBlue);
+            using Brush brush2 = new SolidBrush (Color.CornflowerBlue);
 
             // Filled width follows the percent over the inner width; at 50 percent on a slider 235
             // wide it is 116 pixels.
@@ -360,7 +360,7 @@ namespace MViewWin
         }
         private void OnBtnPlayPaint (object? sender, PaintEventArgs e)
         {
-            Brush br = new SolidBrush (m_bPlayDown ? Color.DarkRed : Color.Black);
+            using Brush br = new SolidBrush (m_bPlayDown ? Color.DarkRed : Color.Black);
             // Shows pause bars while playing and a play triangle otherwise, so the same button
             // toggles.
             if (m_bPlaying)

@@ -288,7 +288,7 @@ namespace MViewWin
 
         private void OnBtnFramePrevPaint(object? sender, PaintEventArgs e)
         {
-            Pen penRed = new Pen(new SolidBrush(m_bFramePrevDown ? Color.DarkRed : Color.Black));
+            using Pen penRed = new Pen(m_bFramePrevDown ? Color.DarkRed : Color.Black);
 
             Point[] pt = new Point[3];
             pt[0].X = m_nWidthBtn - 12;
@@ -338,7 +338,7 @@ namespace MViewWin
 
         private void OnBtnFrameNextPaint(object? sender, PaintEventArgs e)
         {
-            Pen penRed = new Pen(new SolidBrush(m_bFrameNextDown ? Color.DarkRed : Color.Black));
+            using Pen penRed = new Pen(m_bFrameNextDown ? Color.DarkRed : Color.Black);
 
             Point[] pt = new Point[3];
             pt[0].X = 4;
@@ -543,7 +543,7 @@ namespace MViewWin
             pt[2].Y = ctrl.Height - 2;
             e.Graphics.DrawPolygon(m_Pen, pt);
 
-            Brush brushBlue = new SolidBrush(Color.CornflowerBlue);
+            using Brush brushBlue = new SolidBrush(Color.CornflowerBlue);
             // The fill top is placed on the outline's slope, so the blue area keeps the ramp
             // shape.
             int nW = (int)((ctrl.Width - 1) * m_nVolume / 100.0);
@@ -571,7 +571,7 @@ namespace MViewWin
 
         private void OnBtnMutePaint(object? sender, PaintEventArgs e)
         {
-            Pen penBlack = new Pen(Color.Black);
+            using Pen penBlack = new Pen(Color.Black);
             if (m_bMuteDown)
                 penBlack.Color = Color.DarkRed;
             // The speaker outline uses m_Pen in all states. Only the waves and the filled body
@@ -584,7 +584,8 @@ namespace MViewWin
             e.Graphics.DrawArc(penBlack, 1, 1, m_nWidthBtn - 5, m_nWidthBtn - 2, -45, 90);
             e.Graphics.DrawArc(penBlack, 1, 1, m_nWidthBtn - 8, m_nWidthBtn - 2, -35, 70);
 
-            Brush brush = new SolidBrush(m_bMuteDown ? Color.DarkRed : Color.Black);
+            using Brush brushDown = new SolidBrush(m_bMuteDown ? Color.DarkRed : Color.Black);
+            Brush brush = brushDown;
             if (!m_bEnabled)
                 brush = Brushes.Gray;
             Point[] polygonPoints1 = new Point[6];
@@ -616,7 +617,7 @@ namespace MViewWin
                 polygonPoints1[3].X = m_nWidthBtn - 5;
                 polygonPoints1[3].Y = m_nWidthBtn - 5;
 
-                Pen penRed = new Pen(Color.Red, 2);
+                using Pen penRed = new Pen(Color.Red, 2);
                 e.Graphics.DrawLine(penRed, polygonPoints1[0], polygonPoints1[1]);
                 e.Graphics.DrawLine(penRed, polygonPoints1[2], polygonPoints1[3]);
             }
@@ -763,7 +764,7 @@ namespace MViewWin
         /// <summary>
         /// Commits a marker drag, converting the last drag X to the 0..1000 scale. This divides by
         /// the full Width, while seeking divides by Width - 2. The host is told the start or stop
-        /// time.
+        /// time, which is kept from passing the other marker.
         /// </summary>
         private void OnSliderUp(object? sender, MouseEventArgs e)
         {
@@ -776,6 +777,8 @@ namespace MViewWin
                         m_nStartSign = 1000;
                     if (m_nStartSign < 0)
                         m_nStartSign = 0;
+                    if (m_nStartSign > m_nStopSign)
+                        m_nStartSign = m_nStopSign;
                     m_PbarMsg(MSGS.PBAR_SETSTARTTIME, m_nStartSign);
                 }
                 else
@@ -785,6 +788,8 @@ namespace MViewWin
                         m_nStopSign = 1000;
                     if (m_nStopSign < 0)
                         m_nStopSign = 0;
+                    if (m_nStopSign < m_nStartSign)
+                        m_nStopSign = m_nStartSign;
                     m_PbarMsg(MSGS.PBAR_SETSTOPTIME, m_nStopSign);
                 }
             }
@@ -847,7 +852,7 @@ namespace MViewWin
                 return;
             }
 
-            Brush brushBlue = new SolidBrush(Color.Silver);
+            using Brush brushBlue = new SolidBrush(Color.Silver);
             Point[] pt = new Point[4];
             pt[0].X = 2;
             pt[0].Y = 2;
@@ -859,7 +864,7 @@ namespace MViewWin
             pt[3].Y = ctrl.Height - 2;
             e.Graphics.FillPolygon(brushBlue, pt);
 
-            Brush brush = new SolidBrush(Color.CornflowerBlue);
+            using Brush brush = new SolidBrush(Color.CornflowerBlue);
             // The fill uses the same Width - 2 scale as the mouse mapping, so a click lands where
             // the fill ends.
             int nW = (int)((ctrl.Width - 2) * m_nPercent / 1000.0);
@@ -868,9 +873,9 @@ namespace MViewWin
 
             if (m_bEdit)
             {
-                Pen penBlack = new Pen(Color.Black, 1);
+                using Pen penBlack = new Pen(Color.Black, 1);
                 Brush brushSign;
-                HatchBrush hBrush = new HatchBrush(HatchStyle.DiagonalCross, Color.FromArgb(255, 60, 60, 60),
+                using HatchBrush hBrush = new HatchBrush(HatchStyle.DiagonalCross, Color.FromArgb(255, 60, 60, 60),
                     Color.FromArgb(255, 192, 192, 192));
                 // The end marker's X is needed first, so the start marker can be kept to its left.
                 int nTemp3 = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
@@ -895,6 +900,7 @@ namespace MViewWin
                 if (nTemp < 2)
                     nTemp += 2;
                 e.Graphics.FillRectangle(brushSign, nTemp - 2, 1, 4, ctrl.Height - 2);
+                brushSign.Dispose();
 
                 nTemp3 = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
                 if (m_nThumbOver == 1)
@@ -912,6 +918,7 @@ namespace MViewWin
                 if (m_nStopSign > 999)
                     nTemp3 -= 2;
                 e.Graphics.FillRectangle(brushSign, nTemp3 - 2, 1, 4, ctrl.Height - 2);
+                brushSign.Dispose();
             }
         }
 
@@ -933,7 +940,8 @@ namespace MViewWin
 
         private void OnBtnStopPaint(object? sender, PaintEventArgs e)
         {
-            Brush brush = new SolidBrush(m_bStopDown ? Color.DarkRed : Color.Black);
+            using Brush brushDown = new SolidBrush(m_bStopDown ? Color.DarkRed : Color.Black);
+            Brush brush = brushDown;
             if (!m_bEnabled)
                 brush = Brushes.Gray;
 
@@ -993,7 +1001,8 @@ namespace MViewWin
             if (sender == null)
                 return;
 
-            Brush brush = new SolidBrush(m_bPlayDown ? Color.DarkRed : Color.Black);
+            using Brush brushDown = new SolidBrush(m_bPlayDown ? Color.DarkRed : Color.Black);
+            Brush brush = brushDown;
             if (!Enabled)
                 brush = Brushes.Gray;
             if (m_bPlaying)
@@ -1047,6 +1056,18 @@ namespace MViewWin
                 e.Graphics.DrawRectangle(m_PenMain, 0, 0, Width - 1, Height - 1);
             else
                 e.Graphics.FillRectangle(Brushes.Gray, DisplayRectangle);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_Tooltip.Dispose();
+                m_TipSlider.Dispose();
+                m_Pen.Dispose();
+                m_PenMain.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }
