@@ -17,6 +17,29 @@ namespace MViewWin.Tests
         }
 
         [Fact]
+        public void CloseKeepsTheWindowWhenTheProjectCannotBeSaved()
+        {
+            string strDir = Ui.TempDir();
+            Ui.Run(() =>
+            {
+                frmMain frm = Ui.StartMain();
+                CProject prj = Ui.Get<CProject>(frm, "m_Project");
+                prj.strFilename = strDir; // a folder, which no file can be written over
+                Ui.Set(prj, "bDirty", true);
+                int nErrors = 0;
+                Ui.Answer<frmMessage>(f =>
+                {
+                    Ui.Answer<frmMessage>(m => { nErrors++; Ui.Answer<frmMessage>(m2 => { nErrors++; m2.Close(); }); m.Close(); });
+                    Ui.Click(f, "btnFirst");
+                });
+                frm.Close();
+                Assert.Equal(2, nErrors);
+                Assert.True(!frm.IsDisposed && frm.Visible);
+                Ui.Close(frm);
+            });
+        }
+
+        [Fact]
         public void NewProjectCreatesTheProjectFolderFileAndTitle()
         {
             string strDir = Ui.TempDir();

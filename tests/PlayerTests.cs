@@ -89,10 +89,22 @@ namespace MViewWin.Tests
         }
 
         [Fact]
+        public void DeviceSizesKeepTheirListedWidths()
+        {
+            List<string> listSizes = CVideoSizes.GetSizes();
+            for (int n = 1; n < listSizes.Count; n++)
+                Assert.Equal(listSizes[n], CVideoSizes.GetSizeDev(n) + "x" + CVideoSizes.GetSizeDev(n) * 9 / 16);
+        }
+
+        /// <summary>
+        /// Run where the comma is the decimal mark: the frame rate, switch times and media details
+        /// keep their dots.
+        /// </summary>
+        [Fact]
         public void GenerateWritesThePlayerFolder()
         {
             string strDir = Ui.TempDir();
-            CProject prj = new CProject { strName = "show", strFilename = Path.Combine(strDir, "show.svp"), strBannerText = "Hello\nWorld", nOutSize = 1, nOutSizeDev = 1 };
+            CProject prj = new CProject { strName = "show", strFilename = Path.Combine(strDir, "show.svp"), strBannerText = "Hello\nWorld", nOutSize = 1, nOutSizeDev = 1, strFramerate = "29.97" };
             prj.listInputs.Add(new CFormat { strFile = Ui.Clip(strDir, "a.mp4", 3), strConvertedFile = "a.mp4", strStill = "a.jpg" });
             prj.listInputs.Add(new CFormat { strFile = Ui.Clip(strDir, "b.mp4", 3), strConvertedFile = "b.mp4", strStill = "b.jpg" });
             prj.listDirector.Add(new KeyValuePair<long, int>(1500, 2));
@@ -101,24 +113,41 @@ namespace MViewWin.Tests
             prj.Unlock();
             Ui.Run(() =>
             {
-                frmMain frm = Ui.StartMain();
-                Ui.Call(frm, "OpenProjectFile", prj.strFilename);
-                bool bShown = false;
-                Ui.Answer<frmCreateOutput>(f => { bShown = true; f.Close(); });
-                Ui.Call(frm, "GenerateOutput", false, 0);
+                System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+                try
+                {
+                    frmMain frm = Ui.StartMain();
+                    Ui.Call(frm, "OpenProjectFile", prj.strFilename);
+                    Assert.Equal("29.97", Ui.Get<ComboBox>(frm, "comboFramerate").Text);
+                    bool bShown = false;
+                    Ui.Answer<frmCreateOutput>(f => { bShown = true; f.Close(); });
+                    Ui.Call(frm, "GenerateOutput", false, 0);
 
-                string strPlayer = Path.Combine(strDir, "player");
-                foreach (string strFile in new[] { "playme.html", "embed/iframed.html", "embed/embedcode.txt", "images/imgback.jpg" })
-                    Assert.True(File.Exists(Path.Combine(strPlayer, strFile)), strFile);
-                Assert.True(Directory.Exists(Path.Combine(strPlayer, "js")));
-                string strPage = File.ReadAllText(Path.Combine(strPlayer, "playme.html"));
-                string strFramed = File.ReadAllText(Path.Combine(strPlayer, "embed", "iframed.html"));
-                Assert.False(System.Text.RegularExpressions.Regex.IsMatch(strPage + strFramed, @"\[[A-Z0-9]+\]"));
-                Assert.True(strPage.Contains("{time:1.5,cam:2}") && strPage.Contains("Hello<br/>World"));
+                    string strPlayer = Path.Combine(strDir, "player");
+                    foreach (string strFile in new[] { "playme.html", "embed/iframed.html", "embed/embedcode.txt", "images/imgback.jpg" })
+                        Assert.True(File.Exists(Path.Combine(strPlayer, strFile)), strFile);
+                    Assert.True(Directory.Exists(Path.Combine(strPlayer, "js")));
+                    string strPage = File.ReadAllText(Path.Combine(strPlayer, "playme.html"));
+                    string strFramed = File.ReadAllText(Path.Combine(strPlayer, "embed", "iframed.html"));
+                    Assert.False(System.Text.RegularExpressions.Regex.IsMatch(strPage + strFramed, @"\[[A-Z0-9]+\]"));
+                    Assert.True(strPage.Contains("{time:1.5,cam:2}") && strPage.Contains("Hello<br/>World"));
 
-                Assert.True(Ui.Wait(() => bShown, 120));
-                Assert.Equal(2, Directory.GetFiles(Path.Combine(strPlayer, "vid"), "*.mp4").Length);
-                Ui.Close(frm);
+                    Assert.True(Ui.Wait(() => bShown, 120));
+                    Assert.Equal(2, Directory.GetFiles(Path.Combine(strPlayer, "vid"), "*.mp4").Length);
+                    Ui.Close(frm);
+
+                    CFormat fmt = new CFormat();
+                    MediaInfo.MediaInfo mi = new MediaInfo.MediaInfo();
+                    mi.Open(prj.listInputs[0].strFile);
+                    MiscFunctions.PopulateFormat(ref fmt, mi);
+                    mi.Close();
+                    Assert.Equal(new[] { 25.0, 75 }, new[] { fmt.dFrameRate, fmt.nFrames });
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = ci;
+                }
             });
         }
     }

@@ -57,6 +57,15 @@ namespace MViewWin.Tests
                 long nStart = 0, nEnd = 0;
                 frm.GetSelectedTime(ref nStart, ref nEnd);
                 Assert.Equal(new long[] { 1234, 5678 }, new[] { nStart, nEnd });
+
+                // The start marker dragged past the end marker (709 of 1000) and let go stops
+                // there
+                CPlaybarMain bar = Ui.Get<CPlaybarMain>(frm, "m_objPlaybar");
+                Ui.Set(bar, "m_nThumbOver", 0);
+                Ui.Set(bar, "m_nDownX", Ui.Get<PictureBox>(bar, "m_Slider").Width);
+                Ui.Call(bar, "OnSliderUp", bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                frm.GetSelectedTime(ref nStart, ref nEnd);
+                Assert.Equal(new long[] { 5672, 5678 }, new[] { nStart, nEnd });
                 frm.PlaybarMsg(MSGS.PBAR_SETSTARTTIME, 250);
                 frm.PlaybarMsg(MSGS.PBAR_SETSTOPTIME, 750);
                 frm.GetSelectedTime(ref nStart, ref nEnd);
@@ -73,6 +82,27 @@ namespace MViewWin.Tests
         {
             Assert.Equal("00:02.010", MiscFunctions.GetTimesStr(2010));
             Assert.Equal("00:04.350", MiscFunctions.GetTimesStr(4350));
+        }
+
+        [Fact]
+        public void SavingDeletesOnlyTheFilesOfAnInputNoTileShows()
+        {
+            string strDir = Ui.TempDir();
+            Ui.Run(() =>
+            {
+                CFormat[] formats = "abc".Select(c => new CFormat { strFile = c + ".mp4", strConvertedFile = c + ".mp4", strStill = c + ".jpg", nDuration = 9000, bInitialized = true }).ToArray();
+                frmMain frm = MainWithTiles(strDir, formats[0], formats[1]);
+                CProject prj = Ui.Get<CProject>(frm, "m_Project");
+                prj.listInputs.AddRange(formats);
+                foreach (CFormat fmt in formats)
+                {
+                    File.WriteAllText(prj.GetTempFolder() + fmt.strConvertedFile, "");
+                    File.WriteAllText(prj.GetTempFolder() + fmt.strStill, "");
+                }
+                Assert.True((bool)Ui.Call(frm, "UpdateSaveProject", false));
+                Assert.Equal(new[] { "a.jpg", "a.mp4", "b.jpg", "b.mp4" }, Directory.GetFiles(prj.GetTempFolder()).Select(Path.GetFileName).OrderBy(s => s));
+                Ui.Close(frm);
+            });
         }
 
         [Fact]
