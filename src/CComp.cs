@@ -255,7 +255,7 @@ namespace MViewWin
             m_Video = new LibVLCSharp.WinForms.VideoView();
 
             // Controls below the video start here. For example, 250 / 1.7777 + 2 gives 142.
-            int nVideoH = (int)(m_nWidth / (double)1.7777) + 2;
+            int nVideoH = (int)(m_nWidth / 1.7777) + 2;
             const int INFO_HT = 18;
             int nLblH = m_nHeight - INFO_HT;
             m_Video.Left = 1;
@@ -930,7 +930,7 @@ namespace MViewWin
             {
                 m_nPlayState = PLAY.PAUSED;
             }
-            IssueThreadCall(THREAD.PAUSE, (bPause ? (long)1 : (long)0));
+            IssueThreadCall(THREAD.PAUSE, bPause ? 1 : 0);
         }
 
 

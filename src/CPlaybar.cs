@@ -234,7 +234,7 @@ namespace MViewWin
             // Maps the mouse X to percent over the inner width (Width - 2), then clamps to 0..100
             // because dragging can leave the control. Example: X 116 on a slider 235 wide gives
             // 116 / 233 * 100 = 49.
-            m_nPercent = (int)(((double)e.X / (double)(ctrl.Width - 2)) * 100);
+            m_nPercent = (int)(((double)e.X / (ctrl.Width - 2)) * 100);
             if (m_nPercent < 0)
                 m_nPercent = 0;
             if (m_nPercent > 100)
@@ -260,7 +260,7 @@ namespace MViewWin
 
             Control ctrl = (Control)sender;
             // Same mapping as during a drag, so a click alone seeks to the clicked point.
-            m_nPercent = (int)((double)e.X / (double)(ctrl.Width - 2) * 100);
+            m_nPercent = (int)((double)e.X / (ctrl.Width - 2) * 100);
             if (m_nPercent < 0)
                 m_nPercent = 0;
             if (m_nPercent > 100)

@@ -288,9 +288,9 @@ namespace MViewWin
             sb.AppendFormat("\r\nPAGEBG:{0}", this.strPageBack);
             sb.AppendFormat("\r\nSTILL:{0}", this.strStill);
             sb.AppendFormat("\r\nBANNERIMG:{0}", this.strBanner);
-            sb.AppendFormat("\r\nSTARTVID:{0}", (int)nStartVideo);
-            sb.AppendFormat("\r\nMASTER:{0}", (int)nMaster);
-            sb.AppendFormat("\r\nDURATION:{0}", (long)nDuration);
+            sb.AppendFormat("\r\nSTARTVID:{0}", nStartVideo);
+            sb.AppendFormat("\r\nMASTER:{0}", nMaster);
+            sb.AppendFormat("\r\nDURATION:{0}", nDuration);
             sb.AppendFormat("\r\nBANNERTEXT:{0}", strTmpBannerText);
 
             sb.AppendFormat("\r\nBITRATEVIDEO:{0}", nBitrateVideo);

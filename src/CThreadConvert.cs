@@ -198,7 +198,7 @@ namespace MViewWin
                 string strCount = "";
                 while (nPos < nTemp && str[nPos] != ' ') strCount += str[nPos++];
                 if (!long.TryParse(strCount, out long nCount)) return;
-                nCount = (int)(((float)nCount / (float)m_nFrames) * 100.0);
+                nCount = (int)(((float)nCount / m_nFrames) * 100.0);
                 m_Parent.Invoke(m_Parent.convMessage, m_nFmtID, MSGCONVERT.PROGRESS, (int)nCount);
             }
         }

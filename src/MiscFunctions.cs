@@ -491,7 +491,7 @@ namespace MViewWin
             frmMsg.nButtons = nBtns;
             frmMsg.strLink = (strLink == null) ? "" : strLink;
             frmMsg.bHasLink = bLink;
-            frmMsg.nLinkLength = (int)nLinkLength;
+            frmMsg.nLinkLength = nLinkLength;
             frmMsg.ShowDialog(wnd);
             DialogResult res = frmMsg.GetRes();
             frmMsg.Dispose();
@@ -677,7 +677,7 @@ namespace MViewWin
         public static string GetVideoSize(int nWidth, int nHeight)
         {
             string strSz = "";
-            double dAspect = (double)nWidth/(double)nHeight;
+            double dAspect = (double)nWidth/nHeight;
             if(dAspect >= 0.99 && dAspect <= 1.01) strSz = "1:1";
             if(dAspect >= 1.3 && dAspect <= 1.34) strSz = "4:3";
             if(dAspect >= 1.71 && dAspect <= 1.78) strSz = "16:9";

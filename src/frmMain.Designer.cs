@@ -202,9 +202,9 @@ public partial class frmMain
     lblSyncStartHeader.Text = "Start time";
     lblSyncStartHeader.TextAlign = ContentAlignment.TopRight;
     panelSyncHeader.BackColor = Color.FromArgb(76 /*0x4C*/, 76 /*0x4C*/, 76 /*0x4C*/);
-    panelSyncHeader.Controls.Add((Control) lblSyncDurHeader);
-    panelSyncHeader.Controls.Add((Control) lblSyncEndHeader);
-    panelSyncHeader.Controls.Add((Control) lblSyncStartHeader);
+    panelSyncHeader.Controls.Add(lblSyncDurHeader);
+    panelSyncHeader.Controls.Add(lblSyncEndHeader);
+    panelSyncHeader.Controls.Add(lblSyncStartHeader);
     panelSyncHeader.Location = new Point(3, 3);
     panelSyncHeader.Name = "panelSyncHeader";
     panelSyncHeader.Size = new Size(346, 20);
@@ -257,9 +257,9 @@ public partial class frmMain
     this.btnCreate.Name = "btnCreate";
     this.btnCreate.Size = new Size(270, 25);
     this.btnCreate.TabIndex = 3;
-    this.btnCreate.Tag = (object) "Generate the Player";
+    this.btnCreate.Tag = "Generate the Player";
     this.btnCreate.Text = "Generate the Player";
-    this.toolTipMain.SetToolTip((Control) this.btnCreate, "Generate player and webpage");
+    this.toolTipMain.SetToolTip(this.btnCreate, "Generate player and webpage");
     this.btnCreate.UseVisualStyleBackColor = false;
     this.btnCreate.Click += new EventHandler(this.btnCreate_Click);
     this.btnCreate.Paint += new PaintEventHandler(this.btnCreate_Paint);
@@ -270,101 +270,101 @@ public partial class frmMain
     this.btnExit.Name = "btnExit";
     this.btnExit.Size = new Size(76, 25);
     this.btnExit.TabIndex = 4;
-    this.btnExit.Tag = (object) "Cancel";
+    this.btnExit.Tag = "Cancel";
     this.btnExit.Text = "Cancel";
-    this.toolTipMain.SetToolTip((Control) this.btnExit, "Cancel video generation");
+    this.toolTipMain.SetToolTip(this.btnExit, "Cancel video generation");
     this.btnExit.UseVisualStyleBackColor = false;
     this.btnExit.Click += new EventHandler(this.btnExit_Click);
     this.btnExit.Paint += new PaintEventHandler(this.btnExit_Paint);
     this.btnEditSyncStart9.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart9.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart9.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart9.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart9.Location = new Point(325, 223);
     this.btnEditSyncStart9.Name = "btnEditSyncStart9";
     this.btnEditSyncStart9.Size = new Size(20, 20);
     this.btnEditSyncStart9.TabIndex = 42;
-    this.btnEditSyncStart9.Tag = (object) "9";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart9, "Edit");
+    this.btnEditSyncStart9.Tag = "9";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart9, "Edit");
     this.btnEditSyncStart9.UseVisualStyleBackColor = true;
     this.btnEditSyncStart8.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart8.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart8.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart8.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart8.Location = new Point(325, 198);
     this.btnEditSyncStart8.Name = "btnEditSyncStart8";
     this.btnEditSyncStart8.Size = new Size(20, 20);
     this.btnEditSyncStart8.TabIndex = 37;
-    this.btnEditSyncStart8.Tag = (object) "8";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart8, "Edit");
+    this.btnEditSyncStart8.Tag = "8";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart8, "Edit");
     this.btnEditSyncStart8.UseVisualStyleBackColor = true;
     this.btnEditSyncStart7.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart7.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart7.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart7.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart7.Location = new Point(325, 173);
     this.btnEditSyncStart7.Name = "btnEditSyncStart7";
     this.btnEditSyncStart7.Size = new Size(20, 20);
     this.btnEditSyncStart7.TabIndex = 32 /*0x20*/;
-    this.btnEditSyncStart7.Tag = (object) "7";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart7, "Edit");
+    this.btnEditSyncStart7.Tag = "7";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart7, "Edit");
     this.btnEditSyncStart7.UseVisualStyleBackColor = true;
     this.btnEditSyncStart6.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart6.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart6.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart6.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart6.Location = new Point(325, 148);
     this.btnEditSyncStart6.Name = "btnEditSyncStart6";
     this.btnEditSyncStart6.Size = new Size(20, 20);
     this.btnEditSyncStart6.TabIndex = 27;
-    this.btnEditSyncStart6.Tag = (object) "6";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart6, "Edit");
+    this.btnEditSyncStart6.Tag = "6";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart6, "Edit");
     this.btnEditSyncStart6.UseVisualStyleBackColor = true;
     this.btnEditSyncStart5.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart5.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart5.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart5.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart5.Location = new Point(325, 123);
     this.btnEditSyncStart5.Name = "btnEditSyncStart5";
     this.btnEditSyncStart5.Size = new Size(20, 20);
     this.btnEditSyncStart5.TabIndex = 22;
-    this.btnEditSyncStart5.Tag = (object) "5";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart5, "Edit");
+    this.btnEditSyncStart5.Tag = "5";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart5, "Edit");
     this.btnEditSyncStart5.UseVisualStyleBackColor = true;
     this.btnEditSyncStart4.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart4.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart4.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart4.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart4.Location = new Point(325, 98);
     this.btnEditSyncStart4.Name = "btnEditSyncStart4";
     this.btnEditSyncStart4.Size = new Size(20, 20);
     this.btnEditSyncStart4.TabIndex = 17;
-    this.btnEditSyncStart4.Tag = (object) "4";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart4, "Edit");
+    this.btnEditSyncStart4.Tag = "4";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart4, "Edit");
     this.btnEditSyncStart4.UseVisualStyleBackColor = true;
     this.btnEditSyncStart3.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart3.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart3.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart3.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart3.Location = new Point(325, 73);
     this.btnEditSyncStart3.Name = "btnEditSyncStart3";
     this.btnEditSyncStart3.Size = new Size(20, 20);
     this.btnEditSyncStart3.TabIndex = 12;
-    this.btnEditSyncStart3.Tag = (object) "3";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart3, "Edit");
+    this.btnEditSyncStart3.Tag = "3";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart3, "Edit");
     this.btnEditSyncStart3.UseVisualStyleBackColor = true;
     this.btnEditSyncStart2.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart2.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart2.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart2.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart2.Location = new Point(325, 48);
     this.btnEditSyncStart2.Name = "btnEditSyncStart2";
     this.btnEditSyncStart2.Size = new Size(20, 20);
     this.btnEditSyncStart2.TabIndex = 7;
-    this.btnEditSyncStart2.Tag = (object) "2";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart2, "Edit");
+    this.btnEditSyncStart2.Tag = "2";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart2, "Edit");
     this.btnEditSyncStart2.UseVisualStyleBackColor = true;
     this.btnEditSyncStart1.FlatAppearance.BorderSize = 0;
     this.btnEditSyncStart1.FlatStyle = FlatStyle.Flat;
-    this.btnEditSyncStart1.Image = (Image) MViewWin.Properties.Resources.edit_16_white;
+    this.btnEditSyncStart1.Image = MViewWin.Properties.Resources.edit_16_white;
     this.btnEditSyncStart1.Location = new Point(325, 23);
     this.btnEditSyncStart1.Name = "btnEditSyncStart1";
     this.btnEditSyncStart1.Size = new Size(20, 20);
     this.btnEditSyncStart1.TabIndex = 2;
-    this.btnEditSyncStart1.Tag = (object) "1";
-    this.toolTipMain.SetToolTip((Control) this.btnEditSyncStart1, "Edit");
+    this.btnEditSyncStart1.Tag = "1";
+    this.toolTipMain.SetToolTip(this.btnEditSyncStart1, "Edit");
     this.btnEditSyncStart1.UseVisualStyleBackColor = true;
     this.btnDirectorClear.BackColor = Color.FromArgb(64 /*0x40*/, 64 /*0x40*/, 64 /*0x40*/);
     this.btnDirectorClear.FlatAppearance.BorderSize = 0;
@@ -397,12 +397,12 @@ public partial class frmMain
     this.comboPreviewSpeed.FormattingEnabled = true;
     this.comboPreviewSpeed.Items.AddRange(new object[6]
     {
-      (object) "0.25",
-      (object) "0.5",
-      (object) "1.0",
-      (object) "1.25",
-      (object) "1.5",
-      (object) "2.0"
+      "0.25",
+      "0.5",
+      "1.0",
+      "1.25",
+      "1.5",
+      "2.0"
     });
     this.comboPreviewSpeed.Location = new Point(238, 5);
     this.comboPreviewSpeed.Name = "comboPreviewSpeed";
@@ -443,8 +443,8 @@ public partial class frmMain
     this.statBar.Font = new Font("Tahoma", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
     this.statBar.Items.AddRange(new ToolStripItem[2]
     {
-      (ToolStripItem) this.toolStripStatus,
-      (ToolStripItem) this.toolStripProg
+      this.toolStripStatus,
+      this.toolStripProg
     });
     this.statBar.Location = new Point(0, 680);
     this.statBar.Name = "statBar";
@@ -515,9 +515,9 @@ public partial class frmMain
     this.colTime.TextAlign = HorizontalAlignment.Right;
     this.colTime.Width = 105;
     this.pnlDirector.BorderStyle = BorderStyle.FixedSingle;
-    this.pnlDirector.Controls.Add((Control) this.btnStartDirInfo);
-    this.pnlDirector.Controls.Add((Control) this.pnlDirBtns);
-    this.pnlDirector.Controls.Add((Control) this.listDir);
+    this.pnlDirector.Controls.Add(this.btnStartDirInfo);
+    this.pnlDirector.Controls.Add(this.pnlDirBtns);
+    this.pnlDirector.Controls.Add(this.listDir);
     this.pnlDirector.Location = new Point(0, 925);
     this.pnlDirector.Margin = new Padding(0, 3, 0, 3);
     this.pnlDirector.Name = "pnlDirector";
@@ -535,10 +535,10 @@ public partial class frmMain
     this.btnStartDirInfo.Text = "Start switch point selections";
     this.btnStartDirInfo.UseVisualStyleBackColor = false;
     this.btnStartDirInfo.Click += new EventHandler(this.btnStartDirInfo_Click);
-    this.pnlDirBtns.Controls.Add((Control) this.btnDirectorDelete);
-    this.pnlDirBtns.Controls.Add((Control) this.btnDirectorInsert);
-    this.pnlDirBtns.Controls.Add((Control) this.btnDirectorEdit);
-    this.pnlDirBtns.Controls.Add((Control) this.btnDirectorClear);
+    this.pnlDirBtns.Controls.Add(this.btnDirectorDelete);
+    this.pnlDirBtns.Controls.Add(this.btnDirectorInsert);
+    this.pnlDirBtns.Controls.Add(this.btnDirectorEdit);
+    this.pnlDirBtns.Controls.Add(this.btnDirectorClear);
     this.pnlDirBtns.Location = new Point(0, 33);
     this.pnlDirBtns.Margin = new Padding(0, 3, 0, 3);
     this.pnlDirBtns.Name = "pnlDirBtns";
@@ -554,11 +554,11 @@ public partial class frmMain
     this.btnDirectorInsert.Text = "Insert";
     this.btnDirectorInsert.UseVisualStyleBackColor = false;
     this.btnDirectorInsert.Click += new EventHandler(this.btnDirectorInsert_Click);
-    this.panelCreate.Controls.Add((Control) this.btnCreate);
-    this.panelCreate.Controls.Add((Control) this.lblUpdate);
-    this.panelCreate.Controls.Add((Control) this.btnExit);
-    this.panelCreate.Controls.Add((Control) this.progTask);
-    this.panelCreate.Controls.Add((Control) this.linkOpenOutFolder);
+    this.panelCreate.Controls.Add(this.btnCreate);
+    this.panelCreate.Controls.Add(this.lblUpdate);
+    this.panelCreate.Controls.Add(this.btnExit);
+    this.panelCreate.Controls.Add(this.progTask);
+    this.panelCreate.Controls.Add(this.linkOpenOutFolder);
     this.panelCreate.Location = new Point(684, 593);
     this.panelCreate.Name = "panelCreate";
     this.panelCreate.Size = new Size(375, 64 /*0x40*/);
@@ -573,14 +573,14 @@ public partial class frmMain
     this.linkOpenOutFolder.TextAlign = ContentAlignment.TopRight;
     this.linkOpenOutFolder.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkOpenOutFolder_LinkClicked);
     this.pnlOpts.AutoScroll = true;
-    this.pnlOpts.Controls.Add((Control) this.btnSyncShow);
-    this.pnlOpts.Controls.Add((Control) this.panelSync);
-    this.pnlOpts.Controls.Add((Control) this.btnVidOptShow);
-    this.pnlOpts.Controls.Add((Control) this.pnlVidOpt);
-    this.pnlOpts.Controls.Add((Control) this.btnPlrOptShow);
-    this.pnlOpts.Controls.Add((Control) this.pnlPlrPageOpt);
-    this.pnlOpts.Controls.Add((Control) this.btnDirectorShow);
-    this.pnlOpts.Controls.Add((Control) this.pnlDirector);
+    this.pnlOpts.Controls.Add(this.btnSyncShow);
+    this.pnlOpts.Controls.Add(this.panelSync);
+    this.pnlOpts.Controls.Add(this.btnVidOptShow);
+    this.pnlOpts.Controls.Add(this.pnlVidOpt);
+    this.pnlOpts.Controls.Add(this.btnPlrOptShow);
+    this.pnlOpts.Controls.Add(this.pnlPlrPageOpt);
+    this.pnlOpts.Controls.Add(this.btnDirectorShow);
+    this.pnlOpts.Controls.Add(this.pnlDirector);
     this.pnlOpts.Location = new Point(684, 30);
     this.pnlOpts.Name = "pnlOpts";
     this.pnlOpts.Size = new Size(375, 543);
@@ -599,52 +599,52 @@ public partial class frmMain
     this.btnSyncShow.UseVisualStyleBackColor = false;
     this.btnSyncShow.Click += new EventHandler(this.btnSyncShow_Click);
     this.panelSync.BorderStyle = BorderStyle.FixedSingle;
-    this.panelSync.Controls.Add((Control) this.lblSyncDur9);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur8);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur7);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur6);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur5);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur4);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur3);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur2);
-    this.panelSync.Controls.Add((Control) this.lblSyncDur1);
-    this.panelSync.Controls.Add((Control) panelSyncHeader);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd9);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd8);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd7);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd6);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd5);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd4);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd3);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd2);
-    this.panelSync.Controls.Add((Control) this.lblSyncEnd1);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart9);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart9);
-    this.panelSync.Controls.Add((Control) this.lblSync9);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart8);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart8);
-    this.panelSync.Controls.Add((Control) this.lblSync8);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart7);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart7);
-    this.panelSync.Controls.Add((Control) this.lblSync7);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart6);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart6);
-    this.panelSync.Controls.Add((Control) this.lblSync6);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart5);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart5);
-    this.panelSync.Controls.Add((Control) this.lblSync5);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart4);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart4);
-    this.panelSync.Controls.Add((Control) this.lblSync4);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart3);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart3);
-    this.panelSync.Controls.Add((Control) this.lblSync3);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart2);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart2);
-    this.panelSync.Controls.Add((Control) this.lblSync2);
-    this.panelSync.Controls.Add((Control) this.btnEditSyncStart1);
-    this.panelSync.Controls.Add((Control) this.lblSyncStart1);
-    this.panelSync.Controls.Add((Control) this.lblSync1);
+    this.panelSync.Controls.Add(this.lblSyncDur9);
+    this.panelSync.Controls.Add(this.lblSyncDur8);
+    this.panelSync.Controls.Add(this.lblSyncDur7);
+    this.panelSync.Controls.Add(this.lblSyncDur6);
+    this.panelSync.Controls.Add(this.lblSyncDur5);
+    this.panelSync.Controls.Add(this.lblSyncDur4);
+    this.panelSync.Controls.Add(this.lblSyncDur3);
+    this.panelSync.Controls.Add(this.lblSyncDur2);
+    this.panelSync.Controls.Add(this.lblSyncDur1);
+    this.panelSync.Controls.Add(panelSyncHeader);
+    this.panelSync.Controls.Add(this.lblSyncEnd9);
+    this.panelSync.Controls.Add(this.lblSyncEnd8);
+    this.panelSync.Controls.Add(this.lblSyncEnd7);
+    this.panelSync.Controls.Add(this.lblSyncEnd6);
+    this.panelSync.Controls.Add(this.lblSyncEnd5);
+    this.panelSync.Controls.Add(this.lblSyncEnd4);
+    this.panelSync.Controls.Add(this.lblSyncEnd3);
+    this.panelSync.Controls.Add(this.lblSyncEnd2);
+    this.panelSync.Controls.Add(this.lblSyncEnd1);
+    this.panelSync.Controls.Add(this.btnEditSyncStart9);
+    this.panelSync.Controls.Add(this.lblSyncStart9);
+    this.panelSync.Controls.Add(this.lblSync9);
+    this.panelSync.Controls.Add(this.btnEditSyncStart8);
+    this.panelSync.Controls.Add(this.lblSyncStart8);
+    this.panelSync.Controls.Add(this.lblSync8);
+    this.panelSync.Controls.Add(this.btnEditSyncStart7);
+    this.panelSync.Controls.Add(this.lblSyncStart7);
+    this.panelSync.Controls.Add(this.lblSync7);
+    this.panelSync.Controls.Add(this.btnEditSyncStart6);
+    this.panelSync.Controls.Add(this.lblSyncStart6);
+    this.panelSync.Controls.Add(this.lblSync6);
+    this.panelSync.Controls.Add(this.btnEditSyncStart5);
+    this.panelSync.Controls.Add(this.lblSyncStart5);
+    this.panelSync.Controls.Add(this.lblSync5);
+    this.panelSync.Controls.Add(this.btnEditSyncStart4);
+    this.panelSync.Controls.Add(this.lblSyncStart4);
+    this.panelSync.Controls.Add(this.lblSync4);
+    this.panelSync.Controls.Add(this.btnEditSyncStart3);
+    this.panelSync.Controls.Add(this.lblSyncStart3);
+    this.panelSync.Controls.Add(this.lblSync3);
+    this.panelSync.Controls.Add(this.btnEditSyncStart2);
+    this.panelSync.Controls.Add(this.lblSyncStart2);
+    this.panelSync.Controls.Add(this.lblSync2);
+    this.panelSync.Controls.Add(this.btnEditSyncStart1);
+    this.panelSync.Controls.Add(this.lblSyncStart1);
+    this.panelSync.Controls.Add(this.lblSync1);
     this.panelSync.Location = new Point(0, 35);
     this.panelSync.Margin = new Padding(0, 3, 0, 3);
     this.panelSync.Name = "panelSync";
@@ -871,33 +871,33 @@ public partial class frmMain
     this.btnVidOptShow.UseVisualStyleBackColor = false;
     this.btnVidOptShow.Click += new EventHandler(this.btnVidOptShow_Click);
     this.pnlVidOpt.BorderStyle = BorderStyle.FixedSingle;
-    this.pnlVidOpt.Controls.Add((Control) this.grpOutputDev);
-    this.pnlVidOpt.Controls.Add((Control) this.grpOutputDesktop);
-    this.pnlVidOpt.Controls.Add((Control) this.chkOutputDev);
+    this.pnlVidOpt.Controls.Add(this.grpOutputDev);
+    this.pnlVidOpt.Controls.Add(this.grpOutputDesktop);
+    this.pnlVidOpt.Controls.Add(this.chkOutputDev);
     this.pnlVidOpt.Location = new Point(0, 327);
     this.pnlVidOpt.Margin = new Padding(0, 3, 0, 3);
     this.pnlVidOpt.Name = "pnlVidOpt";
     this.pnlVidOpt.Size = new Size(354, 370);
     this.pnlVidOpt.TabIndex = 3;
-    this.grpOutputDev.Controls.Add((Control) this.btnInfoFramerateDev);
-    this.grpOutputDev.Controls.Add((Control) this.comboFramerateDev);
-    this.grpOutputDev.Controls.Add((Control) this.lblFramerateDev);
-    this.grpOutputDev.Controls.Add((Control) this.btnInfoBitrateVidDev);
-    this.grpOutputDev.Controls.Add((Control) this.btnInfoOutSizeDev);
-    this.grpOutputDev.Controls.Add((Control) this.comboOutSizeDev);
-    this.grpOutputDev.Controls.Add((Control) this.lblOutSizeDev);
-    this.grpOutputDev.Controls.Add((Control) this.comboBitrateVidDev);
-    this.grpOutputDev.Controls.Add((Control) this.lblBitrateVidDev);
-    this.grpOutputDev.Controls.Add((Control) this.comboAudioSamplerateDev);
-    this.grpOutputDev.Controls.Add((Control) this.lblSampleAudioDev);
-    this.grpOutputDev.Controls.Add((Control) this.comboBitrateAudioDev);
-    this.grpOutputDev.Controls.Add((Control) this.lblBitrateAudioDev);
+    this.grpOutputDev.Controls.Add(this.btnInfoFramerateDev);
+    this.grpOutputDev.Controls.Add(this.comboFramerateDev);
+    this.grpOutputDev.Controls.Add(this.lblFramerateDev);
+    this.grpOutputDev.Controls.Add(this.btnInfoBitrateVidDev);
+    this.grpOutputDev.Controls.Add(this.btnInfoOutSizeDev);
+    this.grpOutputDev.Controls.Add(this.comboOutSizeDev);
+    this.grpOutputDev.Controls.Add(this.lblOutSizeDev);
+    this.grpOutputDev.Controls.Add(this.comboBitrateVidDev);
+    this.grpOutputDev.Controls.Add(this.lblBitrateVidDev);
+    this.grpOutputDev.Controls.Add(this.comboAudioSamplerateDev);
+    this.grpOutputDev.Controls.Add(this.lblSampleAudioDev);
+    this.grpOutputDev.Controls.Add(this.comboBitrateAudioDev);
+    this.grpOutputDev.Controls.Add(this.lblBitrateAudioDev);
     this.grpOutputDev.Location = new Point(2, 198);
     this.grpOutputDev.Name = "grpOutputDev";
     this.grpOutputDev.Size = new Size(348, 161);
     this.grpOutputDev.TabIndex = 22;
     this.grpOutputDev.TabStop = false;
-    this.grpOutputDev.Tag = (object) "Smartphones";
+    this.grpOutputDev.Tag = "Smartphones";
     this.grpOutputDev.Text = "Smartphones";
     this.btnInfoFramerateDev.FlatAppearance.BorderSize = 0;
     this.btnInfoFramerateDev.FlatAppearance.MouseDownBackColor = Color.FromArgb(64 /*0x40*/, 64 /*0x40*/, 64 /*0x40*/);
@@ -1008,25 +1008,25 @@ public partial class frmMain
     this.lblBitrateAudioDev.TabIndex = 29;
     this.lblBitrateAudioDev.Text = "Audio bitrate";
     this.lblBitrateAudioDev.TextAlign = ContentAlignment.MiddleRight;
-    this.grpOutputDesktop.Controls.Add((Control) this.btnInfoFramerateVid);
-    this.grpOutputDesktop.Controls.Add((Control) this.comboFramerate);
-    this.grpOutputDesktop.Controls.Add((Control) this.lblFramerate);
-    this.grpOutputDesktop.Controls.Add((Control) this.btnInfoBitrateVid);
-    this.grpOutputDesktop.Controls.Add((Control) this.btnInfoOutSize);
-    this.grpOutputDesktop.Controls.Add((Control) this.comboOutSize);
-    this.grpOutputDesktop.Controls.Add((Control) this.lblOutSize);
-    this.grpOutputDesktop.Controls.Add((Control) this.comboBitrateVid);
-    this.grpOutputDesktop.Controls.Add((Control) this.lblBitrateVid);
-    this.grpOutputDesktop.Controls.Add((Control) this.comboAudioSamplerate);
-    this.grpOutputDesktop.Controls.Add((Control) this.lblSampleAudio);
-    this.grpOutputDesktop.Controls.Add((Control) this.comboBitrateAudio);
-    this.grpOutputDesktop.Controls.Add((Control) this.lblBitrateAudio);
+    this.grpOutputDesktop.Controls.Add(this.btnInfoFramerateVid);
+    this.grpOutputDesktop.Controls.Add(this.comboFramerate);
+    this.grpOutputDesktop.Controls.Add(this.lblFramerate);
+    this.grpOutputDesktop.Controls.Add(this.btnInfoBitrateVid);
+    this.grpOutputDesktop.Controls.Add(this.btnInfoOutSize);
+    this.grpOutputDesktop.Controls.Add(this.comboOutSize);
+    this.grpOutputDesktop.Controls.Add(this.lblOutSize);
+    this.grpOutputDesktop.Controls.Add(this.comboBitrateVid);
+    this.grpOutputDesktop.Controls.Add(this.lblBitrateVid);
+    this.grpOutputDesktop.Controls.Add(this.comboAudioSamplerate);
+    this.grpOutputDesktop.Controls.Add(this.lblSampleAudio);
+    this.grpOutputDesktop.Controls.Add(this.comboBitrateAudio);
+    this.grpOutputDesktop.Controls.Add(this.lblBitrateAudio);
     this.grpOutputDesktop.Location = new Point(2, 3);
     this.grpOutputDesktop.Name = "grpOutputDesktop";
     this.grpOutputDesktop.Size = new Size(348, 163);
     this.grpOutputDesktop.TabIndex = 21;
     this.grpOutputDesktop.TabStop = false;
-    this.grpOutputDesktop.Tag = (object) "Computers and tablets";
+    this.grpOutputDesktop.Tag = "Computers and tablets";
     this.grpOutputDesktop.Text = "Computers and tablets";
     this.btnInfoFramerateVid.FlatAppearance.BorderSize = 0;
     this.btnInfoFramerateVid.FlatAppearance.MouseDownBackColor = Color.FromArgb(64 /*0x40*/, 64 /*0x40*/, 64 /*0x40*/);
@@ -1160,23 +1160,23 @@ public partial class frmMain
     this.btnPlrOptShow.UseVisualStyleBackColor = false;
     this.btnPlrOptShow.Click += new EventHandler(this.btnPlrOptShow_Click);
     this.pnlPlrPageOpt.BorderStyle = BorderStyle.FixedSingle;
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnInfoBannerText);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnInfoStill);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnInfoBannerImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnInfoBgImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.chkStill);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.lblStillImage);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnBrowseStill);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.lblBannerImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.lblHeading);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.chkBanner);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.chkPageImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnBannerText);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnBrowsePageImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.btnBrowserBannerImg);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.lblBackgr);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.comboPlrStartVid);
-    this.pnlPlrPageOpt.Controls.Add((Control) this.lblStartVideo);
+    this.pnlPlrPageOpt.Controls.Add(this.btnInfoBannerText);
+    this.pnlPlrPageOpt.Controls.Add(this.btnInfoStill);
+    this.pnlPlrPageOpt.Controls.Add(this.btnInfoBannerImg);
+    this.pnlPlrPageOpt.Controls.Add(this.btnInfoBgImg);
+    this.pnlPlrPageOpt.Controls.Add(this.chkStill);
+    this.pnlPlrPageOpt.Controls.Add(this.lblStillImage);
+    this.pnlPlrPageOpt.Controls.Add(this.btnBrowseStill);
+    this.pnlPlrPageOpt.Controls.Add(this.lblBannerImg);
+    this.pnlPlrPageOpt.Controls.Add(this.lblHeading);
+    this.pnlPlrPageOpt.Controls.Add(this.chkBanner);
+    this.pnlPlrPageOpt.Controls.Add(this.chkPageImg);
+    this.pnlPlrPageOpt.Controls.Add(this.btnBannerText);
+    this.pnlPlrPageOpt.Controls.Add(this.btnBrowsePageImg);
+    this.pnlPlrPageOpt.Controls.Add(this.btnBrowserBannerImg);
+    this.pnlPlrPageOpt.Controls.Add(this.lblBackgr);
+    this.pnlPlrPageOpt.Controls.Add(this.comboPlrStartVid);
+    this.pnlPlrPageOpt.Controls.Add(this.lblStartVideo);
     this.pnlPlrPageOpt.Location = new Point(0, 735);
     this.pnlPlrPageOpt.Margin = new Padding(0, 3, 0, 3);
     this.pnlPlrPageOpt.Name = "pnlPlrPageOpt";
@@ -1232,7 +1232,7 @@ public partial class frmMain
     this.chkStill.Name = "chkStill";
     this.chkStill.Size = new Size(66 /*0x42*/, 17);
     this.chkStill.TabIndex = 4;
-    this.chkStill.Tag = (object) "Set";
+    this.chkStill.Tag = "Set";
     this.chkStill.Text = "Set";
     this.chkStill.TextAlign = ContentAlignment.MiddleCenter;
     this.chkStill.UseVisualStyleBackColor = false;
@@ -1244,7 +1244,7 @@ public partial class frmMain
     this.btnBrowseStill.Name = "btnBrowseStill";
     this.btnBrowseStill.Size = new Size(73, 23);
     this.btnBrowseStill.TabIndex = 3;
-    this.btnBrowseStill.Tag = (object) "Browse";
+    this.btnBrowseStill.Tag = "Browse";
     this.btnBrowseStill.Text = "Browse";
     this.btnBrowseStill.UseVisualStyleBackColor = true;
     this.btnBrowseStill.Click += new EventHandler(this.btnBrowseStill_Click);
@@ -1253,7 +1253,7 @@ public partial class frmMain
     this.chkBanner.Name = "chkBanner";
     this.chkBanner.Size = new Size(66 /*0x42*/, 17);
     this.chkBanner.TabIndex = 10;
-    this.chkBanner.Tag = (object) "Set";
+    this.chkBanner.Tag = "Set";
     this.chkBanner.Text = "Set";
     this.chkBanner.TextAlign = ContentAlignment.MiddleCenter;
     this.chkBanner.UseVisualStyleBackColor = false;
@@ -1264,7 +1264,7 @@ public partial class frmMain
     this.chkPageImg.Name = "chkPageImg";
     this.chkPageImg.Size = new Size(66 /*0x42*/, 17);
     this.chkPageImg.TabIndex = 7;
-    this.chkPageImg.Tag = (object) "Set";
+    this.chkPageImg.Tag = "Set";
     this.chkPageImg.Text = "Set";
     this.chkPageImg.TextAlign = ContentAlignment.MiddleCenter;
     this.chkPageImg.UseVisualStyleBackColor = false;
@@ -1276,7 +1276,7 @@ public partial class frmMain
     this.btnBannerText.Name = "btnBannerText";
     this.btnBannerText.Size = new Size(73, 23);
     this.btnBannerText.TabIndex = 12;
-    this.btnBannerText.Tag = (object) "Edit";
+    this.btnBannerText.Tag = "Edit";
     this.btnBannerText.Text = "Edit";
     this.btnBannerText.UseVisualStyleBackColor = true;
     this.btnBannerText.Click += new EventHandler(this.btnBannerText_Click);
@@ -1286,7 +1286,7 @@ public partial class frmMain
     this.btnBrowsePageImg.Name = "btnBrowsePageImg";
     this.btnBrowsePageImg.Size = new Size(73, 23);
     this.btnBrowsePageImg.TabIndex = 6;
-    this.btnBrowsePageImg.Tag = (object) "Browse";
+    this.btnBrowsePageImg.Tag = "Browse";
     this.btnBrowsePageImg.Text = "Browse";
     this.btnBrowsePageImg.UseVisualStyleBackColor = true;
     this.btnBrowsePageImg.Click += new EventHandler(this.btnBrowsePageImg_Click);
@@ -1296,7 +1296,7 @@ public partial class frmMain
     this.btnBrowserBannerImg.Name = "btnBrowserBannerImg";
     this.btnBrowserBannerImg.Size = new Size(73, 23);
     this.btnBrowserBannerImg.TabIndex = 9;
-    this.btnBrowserBannerImg.Tag = (object) "Browse";
+    this.btnBrowserBannerImg.Tag = "Browse";
     this.btnBrowserBannerImg.Text = "Browse";
     this.btnBrowserBannerImg.UseVisualStyleBackColor = true;
     this.btnBrowserBannerImg.Click += new EventHandler(this.btnBrowserBannerImg_Click);
@@ -1322,11 +1322,11 @@ public partial class frmMain
     this.grpSep.Size = new Size(1, 643);
     this.grpSep.TabIndex = 38;
     this.grpSep.TabStop = false;
-    this.panelCtrls.Controls.Add((Control) this.lblTime);
-    this.panelCtrls.Controls.Add((Control) this.lblMaster);
-    this.panelCtrls.Controls.Add((Control) this.comboMaster);
-    this.panelCtrls.Controls.Add((Control) this.comboPreviewSpeed);
-    this.panelCtrls.Controls.Add((Control) this.lblPreviewSpeed);
+    this.panelCtrls.Controls.Add(this.lblTime);
+    this.panelCtrls.Controls.Add(this.lblMaster);
+    this.panelCtrls.Controls.Add(this.comboMaster);
+    this.panelCtrls.Controls.Add(this.comboPreviewSpeed);
+    this.panelCtrls.Controls.Add(this.lblPreviewSpeed);
     this.panelCtrls.Location = new Point(12, 544);
     this.panelCtrls.Name = "panelCtrls";
     this.panelCtrls.Size = new Size(658, 60);
@@ -1334,14 +1334,14 @@ public partial class frmMain
     this.fileToolStripMenuItem.AutoSize = false;
     this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[8]
     {
-      (ToolStripItem) this.newToolStripMenuItem,
-      (ToolStripItem) this.openprojectToolStripMenuItem,
-      (ToolStripItem) this.saveToolStripMenuItem,
-      (ToolStripItem) this.saveAsToolStripMenuItem,
-      (ToolStripItem) this.toolStripMenuItem1,
-      (ToolStripItem) this.openProjectFolderToolStripMenuItem,
-      (ToolStripItem) this.toolStripMenuItem3,
-      (ToolStripItem) this.exitToolStripMenuItem
+      this.newToolStripMenuItem,
+      this.openprojectToolStripMenuItem,
+      this.saveToolStripMenuItem,
+      this.saveAsToolStripMenuItem,
+      this.toolStripMenuItem1,
+      this.openProjectFolderToolStripMenuItem,
+      this.toolStripMenuItem3,
+      this.exitToolStripMenuItem
     });
     this.fileToolStripMenuItem.ForeColor = SystemColors.MenuText;
     this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -1386,7 +1386,7 @@ public partial class frmMain
     this.toolsToolStripMenuItem.AutoSize = false;
     this.toolsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[1]
     {
-      (ToolStripItem) this.menuViewLog
+      this.menuViewLog
     });
     this.toolsToolStripMenuItem.ForeColor = SystemColors.MenuText;
     this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
@@ -1399,12 +1399,12 @@ public partial class frmMain
     this.helpToolStripMenuItem.AutoSize = false;
     this.helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[6]
     {
-      (ToolStripItem) this.fAQToolStripMenuItem,
-      (ToolStripItem) this.contactUsToolStripMenuItem,
-      (ToolStripItem) this.toolStripMenuItem4,
-      (ToolStripItem) this.registerMenuItem,
-      (ToolStripItem) this.toolStripMenuItem2,
-      (ToolStripItem) this.aboutToolStripMenuItem1
+      this.fAQToolStripMenuItem,
+      this.contactUsToolStripMenuItem,
+      this.toolStripMenuItem4,
+      this.registerMenuItem,
+      this.toolStripMenuItem2,
+      this.aboutToolStripMenuItem1
     });
     this.helpToolStripMenuItem.ForeColor = SystemColors.MenuText;
     this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
@@ -1436,10 +1436,10 @@ public partial class frmMain
     this.menuMain.Font = new Font("Tahoma", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
     this.menuMain.Items.AddRange(new ToolStripItem[4]
     {
-      (ToolStripItem) this.fileToolStripMenuItem,
-      (ToolStripItem) this.viewToolstripitem,
-      (ToolStripItem) this.toolsToolStripMenuItem,
-      (ToolStripItem) this.helpToolStripMenuItem
+      this.fileToolStripMenuItem,
+      this.viewToolstripitem,
+      this.toolsToolStripMenuItem,
+      this.helpToolStripMenuItem
     });
     this.menuMain.Location = new Point(0, 0);
     this.menuMain.Name = "menuMain";
@@ -1449,7 +1449,7 @@ public partial class frmMain
     this.viewToolstripitem.AutoSize = false;
     this.viewToolstripitem.DropDownItems.AddRange(new ToolStripItem[1]
     {
-      (ToolStripItem) this.toolstripViewResize
+      this.toolstripViewResize
     });
     this.viewToolstripitem.ForeColor = SystemColors.MenuText;
     this.viewToolstripitem.Name = "viewToolstripitem";
@@ -1464,13 +1464,13 @@ public partial class frmMain
     this.AutoScaleMode = AutoScaleMode.None;
     this.BackColor = Color.FromArgb(64 /*0x40*/, 64 /*0x40*/, 64 /*0x40*/);
     this.ClientSize = new Size(1102, 702);
-    this.Controls.Add((Control) this.pnlOpts);
-    this.Controls.Add((Control) this.pMain);
-    this.Controls.Add((Control) this.grpSep);
-    this.Controls.Add((Control) this.panelCtrls);
-    this.Controls.Add((Control) this.statBar);
-    this.Controls.Add((Control) this.menuMain);
-    this.Controls.Add((Control) this.panelCreate);
+    this.Controls.Add(this.pnlOpts);
+    this.Controls.Add(this.pMain);
+    this.Controls.Add(this.grpSep);
+    this.Controls.Add(this.panelCtrls);
+    this.Controls.Add(this.statBar);
+    this.Controls.Add(this.menuMain);
+    this.Controls.Add(this.panelCreate);
     this.Font = new Font("Tahoma", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
     this.ForeColor = Color.FromArgb(220, 220, 220);
     this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");

@@ -795,7 +795,7 @@ namespace MViewWin
 					fmt.nSize = fi.Length;
 					// Duration is in milliseconds and is rounded up to whole seconds: 61200 shows
 					// as 62.
-					strInfo = string.Format("File size: {0}\nLength: {1} s\nWidth: {2} px\nHeight: {3} px\nVideo codec: {4}\nAudio codec: {5}\nFrame rate: {6}\nVideo bitrate: {7}\nAudio bitrate: {8}", MiscFunctions.SizeToStr(fi.Length), Math.Ceiling((double)fmt.nDuration / (double)1000), fmt.nWidth, fmt.nHeight, fmt.strCodecVideo, fmt.strCodecAudio, fmt.dFrameRate, fmt.nBitrateVideo, fmt.nBitrateAudio);
+					strInfo = string.Format("File size: {0}\nLength: {1} s\nWidth: {2} px\nHeight: {3} px\nVideo codec: {4}\nAudio codec: {5}\nFrame rate: {6}\nVideo bitrate: {7}\nAudio bitrate: {8}", MiscFunctions.SizeToStr(fi.Length), Math.Ceiling(fmt.nDuration / 1000.0), fmt.nWidth, fmt.nHeight, fmt.strCodecVideo, fmt.strCodecAudio, fmt.dFrameRate, fmt.nBitrateVideo, fmt.nBitrateAudio);
 				}
 				catch (Exception)
 				{
@@ -825,7 +825,7 @@ namespace MViewWin
 		{
 			// Percent of frames done, e.g. frame 150 of 600 gives 25; clamped to 0..100 to stay
 			// within the progress bar range.
-			int nProgress = (int)((double)nFrame * 100 / (double)nTotalFrames);
+			int nProgress = (int)((double)nFrame * 100 / nTotalFrames);
 			if (nProgress < 0)
 				nProgress = 0;
 			if (nProgress > 100)
@@ -852,7 +852,7 @@ namespace MViewWin
 				m_nDuration = 1;
 			// Position in thousandths of the sender clip's duration: 7500 ms into a 30000 ms clip
 			// gives 250. Values above 1000 are not sent to the playbar.
-			int nProgress = (int)((double)m_nCurrentTime / (double)nDuration * 1000);
+			int nProgress = (int)((double)m_nCurrentTime / nDuration * 1000);
 			if (nProgress <= 1000)
 				m_objPlaybar.SetTime(nProgress);
 

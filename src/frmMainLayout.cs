@@ -560,9 +560,8 @@ namespace MViewWin
         /// </summary>
         private void EnableControls(bool bEnable)
         {
-            foreach (object obj in this.Controls)
+            foreach (Control ctrl in this.Controls)
             {
-                Control ctrl = (Control)obj;
                 ctrl.Enabled = bEnable;
             }
 

@@ -189,7 +189,7 @@ namespace MViewWin
 
                     // Progress is the share of inputs handled so far as a percentage; with 4
                     // inputs, the second one sets the bar to 2 / 4 * 100 = 50.
-                    toolStripProg.Value = (int)((double)n / (double)nInput * 100.0);
+                    toolStripProg.Value = (int)((double)n / nInput * 100.0);
                     CComp comp = new CComp(file, m_nID, m_Project.GetTempFolder(), this, m_nVideos, m_nWidthCtrl, m_nHeightCtrl);
                     // Controls with no content are remembered and deleted only after the loop, so
                     // pMain.Controls is not changed while others are still being added.
@@ -333,7 +333,7 @@ namespace MViewWin
                 return;
             }
             ComboBox cbox = (ComboBox)sender;
-            string str = cbox.Text.ToString();
+            string str = cbox.Text;
             // "Auto" is a valid choice and skips the numeric check.
             if (str == "Auto")
             {
@@ -677,7 +677,7 @@ namespace MViewWin
                     {
                         if (comp.GetID() == m_listDirector[nTime])
                         {
-                            dlg.m_nMaximum = (long)comp.GetDuration();
+                            dlg.m_nMaximum = comp.GetDuration();
                             break;
                         }
                     }

@@ -450,7 +450,7 @@ namespace MViewWin
             }
 			m_Project.listDirector.AddRange(listDictSorted);
 
-			m_Project.nStartVideo = (int)comboPlrStartVid.SelectedIndex + 1;
+			m_Project.nStartVideo = comboPlrStartVid.SelectedIndex + 1;
 			m_Project.nMaster = comboMaster.SelectedIndex + 1;
 			m_Project.nBitrateVideo = comboBitrateVid.SelectedIndex;
 			m_Project.nBitrateAudio = comboBitrateAudio.SelectedIndex;

@@ -122,9 +122,9 @@ namespace MViewWin
                 switch (nIndex)
                 {
                     case 0:
-                        objSyncStart = (Control)lblSyncStart1;
-                        objSyncEnd = (Control)lblSyncEnd1;
-                        objSyncDur = (Control)lblSyncDur1;
+                        objSyncStart = lblSyncStart1;
+                        objSyncEnd = lblSyncEnd1;
+                        objSyncDur = lblSyncDur1;
                         lblSync1.Visible = true;
                         lblSyncStart1.Visible = true;
                         lblSyncEnd1.Visible = true;
@@ -133,9 +133,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 1:
-                        objSyncStart = (Control)lblSyncStart2;
-                        objSyncEnd = (Control)lblSyncEnd2;
-                        objSyncDur = (Control)lblSyncDur2;
+                        objSyncStart = lblSyncStart2;
+                        objSyncEnd = lblSyncEnd2;
+                        objSyncDur = lblSyncDur2;
                         lblSync2.Visible = true;
                         lblSyncStart2.Visible = true;
                         lblSyncEnd2.Visible = true;
@@ -144,9 +144,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 2:
-                        objSyncStart = (Control)lblSyncStart3;
-                        objSyncEnd = (Control)lblSyncEnd3;
-                        objSyncDur = (Control)lblSyncDur3;
+                        objSyncStart = lblSyncStart3;
+                        objSyncEnd = lblSyncEnd3;
+                        objSyncDur = lblSyncDur3;
                         lblSync3.Visible = true;
                         lblSyncStart3.Visible = true;
                         lblSyncEnd3.Visible = true;
@@ -155,9 +155,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 3:
-                        objSyncStart = (Control)lblSyncStart4;
-                        objSyncEnd = (Control)lblSyncEnd4;
-                        objSyncDur = (Control)lblSyncDur4;
+                        objSyncStart = lblSyncStart4;
+                        objSyncEnd = lblSyncEnd4;
+                        objSyncDur = lblSyncDur4;
                         lblSync4.Visible = true;
                         lblSyncStart4.Visible = true;
                         lblSyncEnd4.Visible = true;
@@ -166,9 +166,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 4:
-                        objSyncStart = (Control)lblSyncStart5;
-                        objSyncEnd = (Control)lblSyncEnd5;
-                        objSyncDur = (Control)lblSyncDur5;
+                        objSyncStart = lblSyncStart5;
+                        objSyncEnd = lblSyncEnd5;
+                        objSyncDur = lblSyncDur5;
                         lblSync5.Visible = true;
                         lblSyncStart5.Visible = true;
                         lblSyncEnd5.Visible = true;
@@ -177,9 +177,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 5:
-                        objSyncStart = (Control)lblSyncStart6;
-                        objSyncEnd = (Control)lblSyncEnd6;
-                        objSyncDur = (Control)lblSyncDur6;
+                        objSyncStart = lblSyncStart6;
+                        objSyncEnd = lblSyncEnd6;
+                        objSyncDur = lblSyncDur6;
                         lblSync6.Visible = true;
                         lblSyncStart6.Visible = true;
                         lblSyncEnd6.Visible = true;
@@ -188,9 +188,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 6:
-                        objSyncStart = (Control)lblSyncStart7;
-                        objSyncEnd = (Control)lblSyncEnd7;
-                        objSyncDur = (Control)lblSyncDur7;
+                        objSyncStart = lblSyncStart7;
+                        objSyncEnd = lblSyncEnd7;
+                        objSyncDur = lblSyncDur7;
                         lblSync7.Visible = true;
                         lblSyncStart7.Visible = true;
                         lblSyncEnd7.Visible = true;
@@ -199,9 +199,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 7:
-                        objSyncStart = (Control)lblSyncStart8;
-                        objSyncEnd = (Control)lblSyncEnd8;
-                        objSyncDur = (Control)lblSyncDur8;
+                        objSyncStart = lblSyncStart8;
+                        objSyncEnd = lblSyncEnd8;
+                        objSyncDur = lblSyncDur8;
                         lblSync8.Visible = true;
                         lblSyncStart8.Visible = true;
                         lblSyncEnd8.Visible = true;
@@ -210,9 +210,9 @@ namespace MViewWin
                         nYPos += 24;
                         break;
                     case 8:
-                        objSyncStart = (Control)lblSyncStart9;
-                        objSyncEnd = (Control)lblSyncEnd9;
-                        objSyncDur = (Control)lblSyncDur9;
+                        objSyncStart = lblSyncStart9;
+                        objSyncEnd = lblSyncEnd9;
+                        objSyncDur = lblSyncDur9;
                         lblSync9.Visible = true;
                         lblSyncStart9.Visible = true;
                         lblSyncEnd9.Visible = true;

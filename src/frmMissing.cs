@@ -176,7 +176,7 @@ namespace MViewWin
             string strFile = BrowseFile(m_listFiles[0].strOriginal);
             // An empty result leaves any earlier choice for this row in strNew and on screen.
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[0].strNew = strFile.ToString();
+            m_listFiles[0].strNew = strFile;
             txtFile1.Text = strFile;
             m_tipPaths.SetToolTip(txtFile1, strFile);
         }
@@ -184,7 +184,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[1].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[1].strNew = strFile.ToString();
+            m_listFiles[1].strNew = strFile;
             txtFile2.Text = strFile;
             m_tipPaths.SetToolTip(txtFile2, strFile);
         }
@@ -192,7 +192,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[2].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[2].strNew = strFile.ToString();
+            m_listFiles[2].strNew = strFile;
             txtFile3.Text = strFile;
             m_tipPaths.SetToolTip(txtFile3, strFile);
         }
@@ -200,7 +200,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[3].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[3].strNew = strFile.ToString();
+            m_listFiles[3].strNew = strFile;
             txtFile4.Text = strFile;
             m_tipPaths.SetToolTip(txtFile4, strFile);
         }
@@ -208,7 +208,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[4].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[4].strNew = strFile.ToString();
+            m_listFiles[4].strNew = strFile;
             txtFile5.Text = strFile;
             m_tipPaths.SetToolTip(txtFile5, strFile);
         }
@@ -216,7 +216,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[5].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[5].strNew = strFile.ToString();
+            m_listFiles[5].strNew = strFile;
             txtFile6.Text = strFile;
             m_tipPaths.SetToolTip(txtFile6, strFile);
         }
@@ -224,7 +224,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[6].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[6].strNew = strFile.ToString();
+            m_listFiles[6].strNew = strFile;
             txtFile7.Text = strFile;
             m_tipPaths.SetToolTip(txtFile7, strFile);
         }
@@ -232,7 +232,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[7].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[7].strNew = strFile.ToString();
+            m_listFiles[7].strNew = strFile;
             txtFile8.Text = strFile;
             m_tipPaths.SetToolTip(txtFile8, strFile);
         }
@@ -240,7 +240,7 @@ namespace MViewWin
         {
             string strFile = BrowseFile(m_listFiles[8].strOriginal);
             if (string.IsNullOrWhiteSpace(strFile)) return;
-            m_listFiles[8].strNew = strFile.ToString();
+            m_listFiles[8].strNew = strFile;
             txtFile9.Text = strFile;
             m_tipPaths.SetToolTip(txtFile9, strFile);
         }
