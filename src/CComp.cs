@@ -881,9 +881,8 @@ namespace MViewWin
                         m_dRate = (float)(m_nThreadParam2 / 100.0);
                         if(m_mp.Media != null)
                         {
-                            float nRate = (float)(m_nThreadParam2 / 100.0);
-                            if (m_mp.Rate != nRate)
-                                m_mp.SetRate(nRate);
+                            if (m_mp.Rate != m_dRate)
+                                m_mp.SetRate(m_dRate);
                         }
                     }
 

@@ -274,10 +274,9 @@ namespace MViewWin
 
             // A framerate that does not parse as a number is saved as "Auto". "Auto" itself does
             // not parse, so it stays "Auto".
-            double d = 30.0;
-            if(!double.TryParse(strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+            if(!double.TryParse(strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 strFramerate = "Auto";
-            if (!double.TryParse(strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+            if (!double.TryParse(strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 strFramerateDev = "Auto";
 
             StringBuilder sb = new StringBuilder();
@@ -445,22 +444,16 @@ namespace MViewWin
         {
             try
             {
-                // The version is read but not checked.
-                string strVer = ReadVal(str, "VER");
-
                 //-------------------------------------------
                 string strID = ReadVal(str, "ID");
                 string strName = ReadVal(str, "NAME");
-                string strNumVids = ReadVal(str, "NUMVIDEOS");
                 string strLogoFilename = ReadVal(str, "LOGO");
                 string strPageBackground = ReadVal(str, "PAGEBG");
                 string strBanner = ReadVal(str, "BANNERIMG");
                 string strStill = ReadVal(str, "STILL");
                 string strStartVid = ReadVal(str, "STARTVID");
-                string strReturnToStartVid = ReadVal(str, "RETURNTOSTARTVID");
                 string strMaster = ReadVal(str, "MASTER");
                 string strDuration = ReadVal(str, "DURATION");
-                string strBannerType = ReadVal(str, "BANNERTYPE");
                 string strBannerText = ReadVal(str, "BANNERTEXT");
 
                 string strBitrateVideo = ReadVal(str, "BITRATEVIDEO");
@@ -519,10 +512,9 @@ namespace MViewWin
                 this.nOutSizeDev = string.IsNullOrWhiteSpace(strOutSizeDev) ? 0 : int.Parse(strOutSizeDev);
                 this.strFramerateDev = string.IsNullOrWhiteSpace(strFramerateDev) ? "Auto" : new string(strFramerateDev);
 
-                double d = 30.0;
-                if (!double.TryParse(this.strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                if (!double.TryParse(this.strFramerate, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                     this.strFramerate = "Auto";
-                if (!double.TryParse(this.strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                if (!double.TryParse(this.strFramerateDev, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                     this.strFramerateDev = "Auto";
 
                 // A missing ENABLEDEV reads as 0, while a new project starts with 1.
@@ -560,7 +552,7 @@ namespace MViewWin
                 
                 bDirty = false;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
@@ -603,7 +595,7 @@ namespace MViewWin
                 // dirty and new flags.
                 return File.Exists(strFilename);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
@@ -621,7 +613,7 @@ namespace MViewWin
                 // project is cleared.
                 File.OpenRead(strFile).Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return -2;
             }

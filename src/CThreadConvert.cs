@@ -178,7 +178,7 @@ namespace MViewWin
                 }
                 if (proc != null) proc.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 if (proc != null) proc.Dispose();
                 m_bRunning = false;

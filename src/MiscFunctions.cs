@@ -507,8 +507,6 @@ namespace MViewWin
             try
             {
                 // Check if FFMpeg exists
-                string strPath = GetExecutablePath();
-
                 Process process = new Process();
                 string args = "-version";
                 ProcessStartInfo psi = new ProcessStartInfo("ffmpeg.exe", args);
@@ -528,7 +526,7 @@ namespace MViewWin
                 }
                 process.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 bRetVal = false;
             }

@@ -720,20 +720,8 @@ namespace MViewWin
             m_Thread.SetFrames(nFrames);
             m_ThreadDevices.SetFrames(nFrames);
 
-            int nIndex1 = comboBitrateVid.SelectedIndex;
-            int nIndex2 = comboBitrateAudio.SelectedIndex;
-            int nIndex3 = comboAudioSamplerate.SelectedIndex;
-            int nIndex4 = comboOutSize.SelectedIndex;
-            string str1 = m_Project.strFramerate;
-
-            int nIndex5 = comboBitrateVidDev.SelectedIndex;
-            int nIndex6 = comboBitrateAudioDev.SelectedIndex;
-            int nIndex7 = comboAudioSamplerateDev.SelectedIndex;
-            int nIndex8 = comboOutSizeDev.SelectedIndex;
-            string str2 = m_Project.strFramerateDev;
-
-            m_Thread.SetRates(nIndex1, nIndex2, nIndex3, nIndex4, str1);
-            m_ThreadDevices.SetRates(nIndex5, nIndex6, nIndex7, nIndex8, str2);
+            m_Thread.SetRates(comboBitrateVid.SelectedIndex, comboBitrateAudio.SelectedIndex, comboAudioSamplerate.SelectedIndex, comboOutSize.SelectedIndex, m_Project.strFramerate);
+            m_ThreadDevices.SetRates(comboBitrateVidDev.SelectedIndex, comboBitrateAudioDev.SelectedIndex, comboAudioSamplerateDev.SelectedIndex, comboOutSizeDev.SelectedIndex, m_Project.strFramerateDev);
 
             m_Thread.SetType(0);
             m_ThreadDevices.SetType(1);

@@ -216,7 +216,7 @@ namespace MViewWin
                     chkBanner.Enabled = true;
                 }
             }
-            catch (Exception e1)
+            catch (Exception)
             {
                 MiscFunctions.ShowMessage(this, "Error", "Error opening banner image file.");
             }
@@ -257,7 +257,7 @@ namespace MViewWin
                     chkPageImg.Enabled = true;
                 }
             }
-            catch (Exception e1)
+            catch (Exception)
             {
                 MiscFunctions.ShowMessage(this, "Error", "Error opening background image file.");
             }
@@ -534,7 +534,7 @@ namespace MViewWin
                 foreach (CComp ctrl in pMain.Controls)
                 {
                     // nData of 1 mutes; any other value unmutes.
-                    if(!ctrl.IsPlaceholder()) ctrl.PreviewMute(nData == 1 ? true : false);
+                    if(!ctrl.IsPlaceholder()) ctrl.PreviewMute(nData == 1);
                 }
             }
 

@@ -633,14 +633,7 @@ namespace MViewWin
             PlaybarMsg(MSGS.PBAR_PLAY, 0);
 
             //Show tip
-            Button btn = (Button)sender;
-            Point p;
-            p = new Point();
-            p.X = btn.Left;
-            p.Y = btn.Top;
-            p.X = pnlOpts.Left;
-            p.Y = pnlDirector.Top + 20; ;
-            m_tipDirector.Show("Start selecting videos to generate switch points", this, p.X, p.Y, 5000);
+            m_tipDirector.Show("Start selecting videos to generate switch points", this, pnlOpts.Left, pnlDirector.Top + 20, 5000);
         }
 
         private void EditDirectorCut(bool bEdit = true)

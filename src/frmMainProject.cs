@@ -456,10 +456,9 @@ namespace MViewWin
 			m_Project.nBitrateAudio = comboBitrateAudio.SelectedIndex;
 			m_Project.nAudioSamplerate = comboAudioSamplerate.SelectedIndex;
 			m_Project.nOutSize = comboOutSize.SelectedIndex;
-            double dFramerate = 0;
             // Only text that parses as a number is kept as the frame rate. Anything else is stored
             // as "Auto".
-            if (double.TryParse(comboFramerate.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFramerate))
+            if (double.TryParse(comboFramerate.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 m_Project.strFramerate = new string(comboFramerate.Text);
             else
                 m_Project.strFramerate = "Auto";
@@ -468,8 +467,7 @@ namespace MViewWin
 			m_Project.nBitrateAudioDev = comboBitrateAudioDev.SelectedIndex;
 			m_Project.nAudioSamplerateDev = comboAudioSamplerateDev.SelectedIndex;
 			m_Project.nOutSizeDev = comboOutSizeDev.SelectedIndex;
-            dFramerate = 0;
-            if (double.TryParse(comboFramerateDev.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dFramerate))
+            if (double.TryParse(comboFramerateDev.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 m_Project.strFramerateDev = new string(comboFramerateDev.Text);
             else
                 m_Project.strFramerateDev = "Auto";
