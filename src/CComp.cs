@@ -39,9 +39,9 @@ namespace MViewWin
         bool m_bMaster;
         bool m_bRunning;
         Label m_lblMaster;
-        volatile bool m_bThreadParam;
-        long m_nThreadParam1;
-        long m_nThreadParam2;
+        volatile bool m_bThreadCall;
+        long m_nThreadCall;
+        long m_nThreadParam;
         bool m_bPlaceholder;
         CPlaybar m_Playbar;
         int m_nPlayState;
@@ -393,9 +393,9 @@ namespace MViewWin
             Controls.Add(m_Playbar);
             m_Playbar.BringToFront();
             m_Playbar.SetMute(false);
-            m_bThreadParam = false;
-            m_nThreadParam1 = THREAD.NONE;
-            m_nThreadParam2 = 0;
+            m_bThreadCall = false;
+            m_nThreadCall = THREAD.NONE;
+            m_nThreadParam = 0;
 
             // The worker is a background thread, so it does not keep the process alive on exit.
             m_threadMsg = new Thread(ThreadFunctions);
@@ -748,13 +748,13 @@ namespace MViewWin
                     }
                 }
                 
-                if (!m_bThreadParam)
+                if (!m_bThreadCall)
                 {
                     Thread.Sleep(16);
                 }
                 else
                 {
-                    m_bThreadParam = false;
+                    m_bThreadCall = false;
 
                     CFormat fmt = m_Fmt;
 
@@ -767,9 +767,9 @@ namespace MViewWin
                     // start. With a loaded media it seeks only while the offset lies inside the
                     // trimmed span. Otherwise the clip is stopped. With no media, StartAt loads
                     // the clip at that offset instead.
-                    if (m_nThreadParam1 == THREAD.SETTIME)
+                    if (m_nThreadCall == THREAD.SETTIME)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
 
                         if (m_mp.Media != null)
                         {
@@ -780,9 +780,9 @@ namespace MViewWin
                             {
                                 nTmpDur = fmt.nEndTime - fmt.nStartTime;
                             }
-                            if (nTmpDur > m_nThreadParam2)
+                            if (nTmpDur > m_nThreadParam)
                             {
-                                m_mp.Time = m_nThreadParam2 +fmt.nStartTime;
+                                m_mp.Time = m_nThreadParam +fmt.nStartTime;
                                 if (!m_bPreviewPaused)
                                 {
                                     if (!m_mp.IsPlaying)
@@ -804,17 +804,17 @@ namespace MViewWin
                         }
                         else
                         {
-                            if (fmt.nDuration - fmt.nStartTime > m_nThreadParam2)
+                            if (fmt.nDuration - fmt.nStartTime > m_nThreadParam)
                             {
-                                StartAt(m_nThreadParam2);
+                                StartAt(m_nThreadParam);
                             }
                         }
                     }
                     // STOP sets m_nEnded to -1 so the next UI timer tick hides the video and sends
                     // MSG_VIDENDED to the parent.
-                    if (m_nThreadParam1 == THREAD.STOP)
+                    if (m_nThreadCall == THREAD.STOP)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
                         m_nEnded = -1;
 
                         m_mp.Stop();
@@ -829,9 +829,9 @@ namespace MViewWin
                         m_nPlayState = PLAY.STOPPED;
                     }
 
-                    // START does not reset m_nThreadParam1. It stays START until another call
+                    // START does not reset m_nThreadCall. It stays START until another call
                     // overwrites it, but media is only created while m_mp.Media is null.
-                    if (m_nThreadParam1 == THREAD.START)
+                    if (m_nThreadCall == THREAD.START)
                     {
                         m_pParent.BeginInvoke(new Action(m_Playbar.Hide));
                         m_bPreviewAll = true;
@@ -847,38 +847,38 @@ namespace MViewWin
                     }
                     // CLOSE releases the player, libvlc and the view, then leaves the loop for
                     // good.
-                    if (m_nThreadParam1 == THREAD.CLOSE)
+                    if (m_nThreadCall == THREAD.CLOSE)
                     {
-                        m_nThreadParam1 = THREAD.NONE;                        
+                        m_nThreadCall = THREAD.NONE;                        
                         m_mp.Stop();
                         m_mp.Dispose();
                         m_libv.Dispose();
                         m_pParent.BeginInvoke(new Action(m_Video.Dispose));
                         break;
                     }
-                    if (m_nThreadParam1 == THREAD.VOLUME)
+                    if (m_nThreadCall == THREAD.VOLUME)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
                         if (m_mp.Media != null)
                         {
                             m_mp.Volume = m_nVolume;
                         }
 
                     }
-                    if (m_nThreadParam1 == THREAD.PAUSE)
+                    if (m_nThreadCall == THREAD.PAUSE)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
-                        m_mp.SetPause(m_nThreadParam2 == 1);
+                        m_nThreadCall = THREAD.NONE;
+                        m_mp.SetPause(m_nThreadParam == 1);
                     }
 
                     
-                    if (m_nThreadParam1 == THREAD.RATE)
+                    if (m_nThreadCall == THREAD.RATE)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
                         // Rate arrives as a percentage. For example, 150 becomes 1.5. It is stored
                         // so later loads reuse it through SetRate, and it is applied now only when
                         // media is loaded.
-                        m_dRate = (float)(m_nThreadParam2 / 100.0);
+                        m_dRate = (float)(m_nThreadParam / 100.0);
                         if(m_mp.Media != null)
                         {
                             if (m_mp.Rate != m_dRate)
@@ -888,24 +888,24 @@ namespace MViewWin
 
                     // Raised from the Playing event. The volume and mute are re-applied because a
                     // new media may start with player defaults.
-                    if (m_nThreadParam1 == THREAD.PLAYING)
+                    if (m_nThreadCall == THREAD.PLAYING)
                     {
                         m_nEnded = 1;
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
                         m_nPlayState = PLAY.PLAYING;
                         m_mp.Volume = m_nVolume;
                         m_bUpdateMute = true;
                     }
-                    if (m_nThreadParam1 == THREAD.STOPPED)
+                    if (m_nThreadCall == THREAD.STOPPED)
                     {
-                        m_nThreadParam1 = THREAD.NONE;
+                        m_nThreadCall = THREAD.NONE;
                         m_nEnded = -1;
                         m_nPlayState = PLAY.STOPPED;
                         m_nCurrentTime = fmt.nStartTime;
                     }
-                    // PAUSED does not reset m_nThreadParam1, so this block runs again on every
+                    // PAUSED does not reset m_nThreadCall, so this block runs again on every
                     // later queued signal until another call overwrites the command.
-                    if (m_nThreadParam1 == THREAD.PAUSED)
+                    if (m_nThreadCall == THREAD.PAUSED)
                     {
                         m_nPlayState = PLAY.PAUSED;
                         m_pParent.BeginInvoke(new Action(() => m_Playbar.SetPlay(false)));
@@ -1094,14 +1094,14 @@ namespace MViewWin
 
         /// <summary>
         /// Single-slot mailbox for the worker loop. A second call before the loop picks up the
-        /// first overwrites it, so only the latest command runs. m_nThreadParam1 and
-        /// m_nThreadParam2 are set before m_bThreadParam, so the loop never runs stale values.
+        /// first overwrites it, so only the latest command runs. m_nThreadCall and
+        /// m_nThreadParam are set before m_bThreadCall, so the loop never runs stale values.
         /// </summary>
-        private void IssueThreadCall(int nCall, long nParam1)
+        private void IssueThreadCall(int nCall, long nParam)
         {
-            m_nThreadParam1 = nCall;
-            m_nThreadParam2 = nParam1;
-            m_bThreadParam = true;
+            m_nThreadCall = nCall;
+            m_nThreadParam = nParam;
+            m_bThreadCall = true;
         }
 
         /// <summary>

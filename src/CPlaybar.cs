@@ -148,47 +148,47 @@ namespace MViewWin
         }
         private void OnBtnMutePaint (object? sender, PaintEventArgs e)
         {
-            using Pen pen2 = new Pen (Color.Black);
+            using Pen pen = new Pen (Color.Black);
             if (m_bMuteDown)
-                pen2.Color = Color.DarkRed;
+                pen.Color = Color.DarkRed;
             int nSize = 16;
             e.Graphics.DrawLine (m_Pen, nSize - 5, 1, nSize / 3, nSize / 3);
             e.Graphics.DrawLine (m_Pen, nSize - 5, 1, nSize - 5, nSize - 2);
             e.Graphics.DrawLine (m_Pen, nSize - 5, nSize - 2, nSize / 3, (int)(nSize / 1.5));
             e.Graphics.DrawRectangle (m_Pen, nSize /2-6, (int)(nSize / 2.9), 4, nSize / 3);
-            e.Graphics.DrawArc (pen2, 1, 1, nSize - 2, nSize - 2, -45, 90);
-            e.Graphics.DrawArc (pen2, 1, 1, nSize - 4, nSize - 2, -35, 70);
+            e.Graphics.DrawArc (pen, 1, 1, nSize - 2, nSize - 2, -45, 90);
+            e.Graphics.DrawArc (pen, 1, 1, nSize - 4, nSize - 2, -35, 70);
 
             using Brush br = new SolidBrush (m_bMuteDown ? Color.DarkRed : Color.Black);
-            Point[] pts2 = new Point[6];
-            pts2[0].X = nSize / 3 + 2;
-            pts2[0].Y = nSize / 3 - 1;
-            pts2[1].X = nSize - 10;
-            pts2[1].Y = 2;
-            pts2[2].X = nSize - 10;
-            pts2[2].Y = nSize - 3;
-            pts2[3].X = nSize / 3 + 0;
-            pts2[3].Y = (int)(nSize / 1.5 - 1);
-            pts2[4].X = nSize / 2 - 8;
-            pts2[4].Y = (int)(nSize / 1.5 - 2);
-            pts2[5].X = nSize / 2 - 8;
-            pts2[5].Y = nSize / 3 + 1;
-            e.Graphics.FillPolygon (br, pts2);
+            Point[] pts = new Point[6];
+            pts[0].X = nSize / 3 + 2;
+            pts[0].Y = nSize / 3 - 1;
+            pts[1].X = nSize - 10;
+            pts[1].Y = 2;
+            pts[2].X = nSize - 10;
+            pts[2].Y = nSize - 3;
+            pts[3].X = nSize / 3 + 0;
+            pts[3].Y = (int)(nSize / 1.5 - 1);
+            pts[4].X = nSize / 2 - 8;
+            pts[4].Y = (int)(nSize / 1.5 - 2);
+            pts[5].X = nSize / 2 - 8;
+            pts[5].Y = nSize / 3 + 1;
+            e.Graphics.FillPolygon (br, pts);
 
             // When muted, a red X is drawn over the speaker; the points are then reused for it.
             if (m_bMute)
             {
-                pts2[0].X = nSize - 2;
-                pts2[0].Y = 2;
-                pts2[1].X = 2;
-                pts2[1].Y = nSize - 2;
-                pts2[2].X = 2;
-                pts2[2].Y = 2;
-                pts2[3].X = nSize - 2;
-                pts2[3].Y = nSize - 2;
-                using Pen pen3 = new Pen (Color.Red, 1);
-                e.Graphics.DrawLine (pen3, pts2[0], pts2[1]);
-                e.Graphics.DrawLine (pen3, pts2[2], pts2[3]);
+                pts[0].X = nSize - 2;
+                pts[0].Y = 2;
+                pts[1].X = 2;
+                pts[1].Y = nSize - 2;
+                pts[2].X = 2;
+                pts[2].Y = 2;
+                pts[3].X = nSize - 2;
+                pts[3].Y = nSize - 2;
+                using Pen penRed = new Pen (Color.Red, 1);
+                e.Graphics.DrawLine (penRed, pts[0], pts[1]);
+                e.Graphics.DrawLine (penRed, pts[2], pts[3]);
             }
         }
 
@@ -291,13 +291,13 @@ namespace MViewWin
             points[3].Y = ctrl.Height - 2;
             e.Graphics.FillPolygon (brush, points);
 
-            using Brush brush2 = new SolidBrush (Color.CornflowerBlue);
+            using Brush brushFill = new SolidBrush (Color.CornflowerBlue);
 
             // Filled width follows the percent over the inner width; at 50 percent on a slider 235
             // wide it is 116 pixels.
             int nw = (int)((ctrl.Width - 2) * m_nPercent / 100.0);
             Rectangle rect = new Rectangle (1, 1, nw, ctrl.Height - 2);
-            e.Graphics.FillRectangle (brush2, rect);
+            e.Graphics.FillRectangle (brushFill, rect);
         }
         private void OnBtnStopUp (object? sender, MouseEventArgs e)
         {

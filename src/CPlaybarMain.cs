@@ -588,38 +588,38 @@ namespace MViewWin
             Brush brush = brushDown;
             if (!m_bEnabled)
                 brush = Brushes.Gray;
-            Point[] polygonPoints1 = new Point[6];
-            polygonPoints1[0].X = (int)(m_nWidthBtn / 3.0 + 2);
-            polygonPoints1[0].Y = (int)(m_nWidthBtn / 3.0 - 1);
-            polygonPoints1[1].X = m_nWidthBtn - 10;
-            polygonPoints1[1].Y = 2;
-            polygonPoints1[2].X = m_nWidthBtn - 10;
-            polygonPoints1[2].Y = m_nWidthBtn - 3;
-            polygonPoints1[3].X = (int)(m_nWidthBtn / 3.0 + 0);
-            polygonPoints1[3].Y = (int)(m_nWidthBtn / 1.5 - 1);
-            polygonPoints1[4].X = m_nWidthBtn / 2 - 8;
-            polygonPoints1[4].Y = (int)(m_nWidthBtn / 1.5 - 2);
-            polygonPoints1[5].X = m_nWidthBtn / 2 - 8;
-            polygonPoints1[5].Y = (int)(m_nWidthBtn / 3.0 + 1);
-            e.Graphics.FillPolygon(brush, polygonPoints1);
+            Point[] pts = new Point[6];
+            pts[0].X = (int)(m_nWidthBtn / 3.0 + 2);
+            pts[0].Y = (int)(m_nWidthBtn / 3.0 - 1);
+            pts[1].X = m_nWidthBtn - 10;
+            pts[1].Y = 2;
+            pts[2].X = m_nWidthBtn - 10;
+            pts[2].Y = m_nWidthBtn - 3;
+            pts[3].X = (int)(m_nWidthBtn / 3.0 + 0);
+            pts[3].Y = (int)(m_nWidthBtn / 1.5 - 1);
+            pts[4].X = m_nWidthBtn / 2 - 8;
+            pts[4].Y = (int)(m_nWidthBtn / 1.5 - 2);
+            pts[5].X = m_nWidthBtn / 2 - 8;
+            pts[5].Y = (int)(m_nWidthBtn / 3.0 + 1);
+            e.Graphics.FillPolygon(brush, pts);
 
             // The red X over the speaker shows the muted state. It reflects m_bMute, which both
             // OnBtnMute and SetMute set.
             if (m_bMute)
             {
-                polygonPoints1[0].X = m_nWidthBtn - 5;
-                polygonPoints1[0].Y = 5;
-                polygonPoints1[1].X = 5;
-                polygonPoints1[1].Y = m_nWidthBtn - 5;
+                pts[0].X = m_nWidthBtn - 5;
+                pts[0].Y = 5;
+                pts[1].X = 5;
+                pts[1].Y = m_nWidthBtn - 5;
 
-                polygonPoints1[2].X = 5;
-                polygonPoints1[2].Y = 5;
-                polygonPoints1[3].X = m_nWidthBtn - 5;
-                polygonPoints1[3].Y = m_nWidthBtn - 5;
+                pts[2].X = 5;
+                pts[2].Y = 5;
+                pts[3].X = m_nWidthBtn - 5;
+                pts[3].Y = m_nWidthBtn - 5;
 
                 using Pen penRed = new Pen(Color.Red, 2);
-                e.Graphics.DrawLine(penRed, polygonPoints1[0], polygonPoints1[1]);
-                e.Graphics.DrawLine(penRed, polygonPoints1[2], polygonPoints1[3]);
+                e.Graphics.DrawLine(penRed, pts[0], pts[1]);
+                e.Graphics.DrawLine(penRed, pts[2], pts[3]);
             }
         }
 
@@ -681,15 +681,15 @@ namespace MViewWin
                 return;
             Control ctrl = (Control)sender;
 
-            string sT = string.Empty;
+            string strMarker = string.Empty;
             int h = OverSize(ctrl, e);
             if (h > -1 || m_nThumbOver > -1)
             {
                 ctrl.Cursor = Cursors.VSplit;
                 if (h == 0)
-                    sT = " [Start time]";
+                    strMarker = " [Start time]";
                 else if (h == 1)
-                    sT = " [End time]";
+                    strMarker = " [End time]";
             }
             else
             {
@@ -709,13 +709,13 @@ namespace MViewWin
             ptPos.X -= m_Slider.Left;
             ptPos.Y = m_Slider.Top - 18;
 
-            string sTemp = "";
+            string strTime = "";
             if (MousePosition.X == 0)
-                sTemp = MiscFunctions.GetTimesStr(0);
+                strTime = MiscFunctions.GetTimesStr(0);
             else
-                sTemp = MiscFunctions.GetTimesStr(m_nDuration * ptPos.X / m_Slider.Width);
+                strTime = MiscFunctions.GetTimesStr(m_nDuration * ptPos.X / m_Slider.Width);
 
-            m_TipSlider.Show(sTemp + sT, ctrl, ptPos);
+            m_TipSlider.Show(strTime + strMarker, ctrl, ptPos);
         }
 
         /// <summary>
@@ -878,18 +878,18 @@ namespace MViewWin
                 using HatchBrush hBrush = new HatchBrush(HatchStyle.DiagonalCross, Color.FromArgb(255, 60, 60, 60),
                     Color.FromArgb(255, 192, 192, 192));
                 // The end marker's X is needed first, so the start marker can be kept to its left.
-                int nTemp3 = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
-                int nTemp = (int)((ctrl.Width - 1) * m_nStartSign / 1000.0);
+                int nStopX = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
+                int nStartX = (int)((ctrl.Width - 1) * m_nStartSign / 1000.0);
                 // While the start marker is dragged, it follows the pointer instead of the stored
                 // value.
                 if (m_nThumbOver == 0)
-                    nTemp = m_nDownX;
+                    nStartX = m_nDownX;
                 // The start is kept 4 pixels left of the end, so the two markers never swap sides
                 // on screen.
-                if (nTemp > nTemp3)
-                    nTemp = nTemp3 - 4;
+                if (nStartX > nStopX)
+                    nStartX = nStopX - 4;
                 // The part before the start marker is hatched to show it is outside the range.
-                e.Graphics.FillRectangle(hBrush, 1, 1, nTemp, ctrl.Height - 2);
+                e.Graphics.FillRectangle(hBrush, 1, 1, nStartX, ctrl.Height - 2);
                 e.Graphics.DrawLine(penBlack, 1, 1, 1, ctrl.Height - 2);
                 if (m_nThumbOver == 0)
                     brushSign = new SolidBrush(Color.FromArgb(180, 0, 255, 0));
@@ -897,18 +897,18 @@ namespace MViewWin
                     brushSign = new SolidBrush(Color.FromArgb(180, 255, 0, 0));
                 // The 4-pixel marker is centred on its X. It is pushed right near 0, so it does
                 // not clip past the left border.
-                if (nTemp < 2)
-                    nTemp += 2;
-                e.Graphics.FillRectangle(brushSign, nTemp - 2, 1, 4, ctrl.Height - 2);
+                if (nStartX < 2)
+                    nStartX += 2;
+                e.Graphics.FillRectangle(brushSign, nStartX - 2, 1, 4, ctrl.Height - 2);
                 brushSign.Dispose();
 
-                nTemp3 = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
+                nStopX = (int)((ctrl.Width - 1) * m_nStopSign / 1000.0);
                 if (m_nThumbOver == 1)
-                    nTemp3 = m_nDownX;
+                    nStopX = m_nDownX;
                 // The end is kept at least 4 pixels right of the start, mirroring the start clamp.
-                if (nTemp3 < nTemp)
-                    nTemp3 = nTemp + 4;
-                e.Graphics.FillRectangle(hBrush, nTemp3, 1, ctrl.Width - nTemp3 - 2, ctrl.Height - 2);
+                if (nStopX < nStartX)
+                    nStopX = nStartX + 4;
+                e.Graphics.FillRectangle(hBrush, nStopX, 1, ctrl.Width - nStopX - 2, ctrl.Height - 2);
                 if (m_nThumbOver == 1)
                     brushSign = new SolidBrush(Color.FromArgb(180, 0, 255, 0));
                 else
@@ -916,8 +916,8 @@ namespace MViewWin
                 // At the full 1000 value, the end marker is moved in 2 pixels, so its body stays
                 // inside the right border.
                 if (m_nStopSign > 999)
-                    nTemp3 -= 2;
-                e.Graphics.FillRectangle(brushSign, nTemp3 - 2, 1, 4, ctrl.Height - 2);
+                    nStopX -= 2;
+                e.Graphics.FillRectangle(brushSign, nStopX - 2, 1, 4, ctrl.Height - 2);
                 brushSign.Dispose();
             }
         }

@@ -191,12 +191,12 @@ namespace MViewWin
         {
             if (str.Contains("frame="))
             {
-                int nTemp = str.Length;
+                int nLength = str.Length;
                 int nPos = str.IndexOf("frame=");
                 nPos += 6;
-                while (nPos < nTemp && str[nPos] == ' ') ++nPos;
+                while (nPos < nLength && str[nPos] == ' ') ++nPos;
                 string strCount = "";
-                while (nPos < nTemp && str[nPos] != ' ') strCount += str[nPos++];
+                while (nPos < nLength && str[nPos] != ' ') strCount += str[nPos++];
                 if (!long.TryParse(strCount, out long nCount)) return;
                 nCount = (int)(((float)nCount / m_nFrames) * 100.0);
                 m_Parent.Invoke(m_Parent.convMessage, m_nFmtID, MSGCONVERT.PROGRESS, (int)nCount);

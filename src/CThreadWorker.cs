@@ -175,7 +175,7 @@ namespace MViewWin
 
             sbArgs.AppendFormat(" -filter_complex \"{0}\" -map \"[out]\"", sbFilter);
             if (m_nMaster >= 0 && m_nMaster < nInputs)
-                sbArgs.AppendFormat(" -map {0}:a? -c:a aac -b:a {1} -ar {2}", m_nMaster, CAudioBitrate.GetBitrateAudio(m_nBitrateAudio), CAudioSamplerate.GetsampleAudio(m_nSamplerate));
+                sbArgs.AppendFormat(" -map {0}:a? -c:a aac -b:a {1} -ar {2}", m_nMaster, CAudioBitrate.GetBitrateAudio(m_nBitrateAudio), CAudioSamplerate.GetSampleAudio(m_nSamplerate));
             if (m_nStart > 0) sbArgs.AppendFormat(ci, " -ss {0}", m_nStart / 1000.0);
             if (m_nEnd > m_nStart) nLongest = Math.Min(nLongest, m_nEnd);
             sbArgs.AppendFormat(ci, " -t {0} -c:v libx264 -b:v {1} -movflags +faststart \"{2}\"", nLongest / 1000.0, strBitrate, GetOutFile());

@@ -613,15 +613,15 @@ namespace MViewWin
             GetTimes(nTime, ref nHr, ref nMin, ref nSec, ref nMS);
 
             // H:M:S
-            var szJobTime = String.Format("{0:D2}:{1:D2}.{2:D3}",
+            var strTime = String.Format("{0:D2}:{1:D2}.{2:D3}",
                                 nMin, nSec, nMS);
 
             if (nHr > 0)
             {
-                szJobTime = String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}",
+                strTime = String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}",
                                 nHr, nMin, nSec, nMS);
             }
-            return szJobTime;
+            return strTime;
         }
 
         //////////////////////////////////////////////////////////

@@ -20,7 +20,7 @@ namespace MViewWin
         private LibVLC m_libv;
         private LibVLCSharp.Shared.MediaPlayer m_mp;
 
-        public frmExpand(CFormat format, int nID)
+        public frmExpand(CFormat format, int nCam)
         {
             InitializeComponent();
             m_Fmt = new CFormat(format);
@@ -28,7 +28,7 @@ namespace MViewWin
             m_nEnd = format.nEndTime;
             // 1 at least, so the marker and time conversions never divide by zero
             m_nDuration = Math.Max(format.nDuration, 1);
-            Text = string.Format("Cam-{0}: {1}", nID, format.strName);
+            Text = string.Format("Cam-{0}: {1}", nCam, format.strName);
 
             m_objPlaybar = new CPlaybarMain(new PBarMsg(PlaybarMsg), m_Video.Width, 25);
             m_objPlaybar.Left = m_Video.Left;

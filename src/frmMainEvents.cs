@@ -282,7 +282,7 @@ namespace MViewWin
 			// Only one clip is flagged as longest; on equal durations the first in panel order
 			// wins. With no clips the result is 0.
 			long nDuration = 0;
-			CComp comp1 = null;
+			CComp compLongest = null;
 
 			foreach (CComp comp in pMain.Controls)
 			{
@@ -292,13 +292,13 @@ namespace MViewWin
 					if (nDuration < comp.GetDuration())
 					{
 						nDuration = comp.GetDuration();
-						comp1 = comp;
+						compLongest = comp;
 					}
 				}
 			}
 
-			if (comp1 != null)
-				comp1.SetLongest(true);
+			if (compLongest != null)
+				compLongest.SetLongest(true);
 
 			return nDuration;
 		}

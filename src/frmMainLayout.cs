@@ -646,7 +646,7 @@ namespace MViewWin
         }
 
         /// <summary>
-        /// The button Tag holds the clip's one-based ID, while FindCamAt takes a zero-based
+        /// The button Tag holds the clip's one-based camera number, while FindCamAt takes a zero-based
         /// position.
         /// </summary>
         private void OnBtnEditSync(object? sender, EventArgs e)
@@ -654,8 +654,8 @@ namespace MViewWin
             if (sender == null) return;
             Button btn = (Button)sender;
             if (btn.Tag == null) return;
-            int nID = Convert.ToInt16(btn.Tag);
-            CComp? ctrl = FindCamAt(nID - 1);
+            int nCam = Convert.ToInt16(btn.Tag);
+            CComp? ctrl = FindCamAt(nCam - 1);
             if (ctrl == null) return;
             CFormat format;
             format = ctrl.GetFormat();
@@ -665,7 +665,7 @@ namespace MViewWin
             long nCurStart = format.nStartTime;
             long nCurEnd = format.nEndTime;
 
-            frmExpand expandDialog = new frmExpand(format, nID);
+            frmExpand expandDialog = new frmExpand(format, nCam);
             if (expandDialog.ShowDialog() == DialogResult.OK)
             {
                 m_Project.SetDirty();

@@ -83,13 +83,13 @@ namespace MViewWin
             List<string> listStills = new List<string>();
             List<long> listStartTime = new List<long>();
             List<long> listEndTime = new List<long>();
-            foreach (CFormat file_ in m_Project.listInputs)
+            foreach (CFormat fmtInput in m_Project.listInputs)
             {
-                listFiles.Add(file_.strFile);
-                listProxies.Add(file_.strConvertedFile);
-                listStills.Add(file_.strStill);
-                listStartTime.Add(file_.nStartTime);
-                listEndTime.Add(file_.nEndTime);
+                listFiles.Add(fmtInput.strFile);
+                listProxies.Add(fmtInput.strConvertedFile);
+                listStills.Add(fmtInput.strStill);
+                listStartTime.Add(fmtInput.nStartTime);
+                listEndTime.Add(fmtInput.nEndTime);
             }
 
             List<MISSINGFILE> listMissing = new List<MISSINGFILE>();
@@ -245,9 +245,9 @@ namespace MViewWin
                 // camera has no control are skipped.
                 UpdateDirectorBox();
                 CtrlOrderChanged();
-                foreach (int n_ in listNocontent)
+                foreach (int nCtrlID in listNocontent)
                 {
-                    OnVidMessage(n_, MSGS.MSG_DELETE, 0, 0);
+                    OnVidMessage(nCtrlID, MSGS.MSG_DELETE, 0, 0);
                 }
 
                 AddLog("Project loaded.", true, m_Project.strName);

@@ -116,14 +116,14 @@ namespace MViewWin
 
 		private string GetProjectPath()
 		{
-			string strDirecctory = string.Empty;
+			string strDirectory = string.Empty;
 			// An unsaved project has no file name, and in that case the result is an empty string
 			// rather than null.
 			string? strPath = string.IsNullOrEmpty(m_Project.strFilename) ? null : Path.GetDirectoryName(m_Project.strFilename);
 			if(!string.IsNullOrEmpty(strPath))
-				strDirecctory = strPath;
+				strDirectory = strPath;
 
-			return strDirecctory;
+			return strDirectory;
 		}
 
 		private bool CancelProcessing(bool bExit)
@@ -317,9 +317,9 @@ namespace MViewWin
 				}
 				else
                 {
-					string? tempString = Path.GetDirectoryName(m_Project.strFilename);
-					if(tempString != null)
-						strDirectory = tempString;
+					string? strDir = Path.GetDirectoryName(m_Project.strFilename);
+					if(strDir != null)
+						strDirectory = strDir;
 				}
 
                 try

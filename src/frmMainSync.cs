@@ -486,82 +486,82 @@ namespace MViewWin
                         // Key 1 maps to pMain child 0 (raw index, placeholders counted), unlike
                         // the compacted row numbering in UpdateStartEnd. A placeholder there
                         // yields -1, and nothing is selected.
-                        int nId1 = GetCtrlID(0);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(0);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D2:
                     {
-                        int nId1 = GetCtrlID(1);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(1);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D3:
                     {
-                        int nId1 = GetCtrlID(2);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(2);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D4:
                     {
-                        int nId1 = GetCtrlID(3);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(3);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D5:
                     {
-                        int nId1 = GetCtrlID(4);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(4);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D6:
                     {
-                        int nId1 = GetCtrlID(5);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(5);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D7:
                     {
-                        int nId1 = GetCtrlID(6);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(6);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D8:
                     {
-                        int nId1 = GetCtrlID(7);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(7);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;
                 case Keys.D9:
                     {
-                        int nId1 = GetCtrlID(8);
-                        if (nId1 != -1 && m_bDirector && m_bPreviewRunning)
+                        int nID = GetCtrlID(8);
+                        if (nID != -1 && m_bDirector && m_bPreviewRunning)
                         {
-                            SelectControlByPlayerID(nId1);
+                            SelectControlByPlayerID(nID);
                         }
                     }
                     break;

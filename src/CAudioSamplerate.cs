@@ -17,17 +17,17 @@ namespace MViewWin
         /// </returns>
         public static List<string> GetSamplerates()
         {
-            List<string> lstSampes = new List<string>();
-            // List order is the index read by GetsampleAudio; there is no "Auto" entry, so index 0
+            List<string> lstSamples = new List<string>();
+            // List order is the index read by GetSampleAudio; there is no "Auto" entry, so index 0
             // is 22050.
-            lstSampes.Add("22050"); //0
+            lstSamples.Add("22050"); //0
 
-            lstSampes.Add("44100"); //1
-            lstSampes.Add("48000"); //2
-            lstSampes.Add("88200");
-            lstSampes.Add("96000");
+            lstSamples.Add("44100"); //1
+            lstSamples.Add("48000"); //2
+            lstSamples.Add("88200");
+            lstSamples.Add("96000");
 
-            return lstSampes;
+            return lstSamples;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace MViewWin
         /// <returns>
         /// string sample rate value ie 44100
         /// </returns>
-        public static string GetsampleAudio(int nIndex)
+        public static string GetSampleAudio(int nIndex)
         {
             int nMax = GetSamplerates().Count();
 
