@@ -297,8 +297,8 @@ namespace MViewWin
             // context menu on director list
             ContextMenuStrip cmenu = new ContextMenuStrip();
             cmenu.Opened += ContDir_Opened;
-            ToolStripItem itemTest = cmenu.Items.Add("Preview here");
-            itemTest.Click += OnDirContextPreview;
+            ToolStripItem itemPreview = cmenu.Items.Add("Preview here");
+            itemPreview.Click += OnDirContextPreview;
             listDir.ContextMenuStrip = cmenu;
 
             // The playbar spans the full width of the video panel and is 25 pixels high; it sits

@@ -393,13 +393,13 @@ namespace MViewWin
 					}
 
 					bStillUsed = false;
-					// A clip saved in the project keeps its converted files and is marked state 1;
+					// A clip saved in the project keeps its converted files and is marked Deleted;
 					// otherwise its temporary files are removed.
 					for (int z = 0; z < m_Project.listInputs.Count; z++)
 					{
 						if (m_Project.listInputs[z].nID == fmt.nID)
 						{
-							m_Project.listInputs[z].nState = 1; // 1 = existing saved file
+							m_Project.listInputs[z].nState = (int)EState.Deleted;
 							bStillUsed = true;
 							break;
 						}
@@ -700,11 +700,11 @@ namespace MViewWin
 				// Mark file in input list as changed
 				for (int z = 0; z < m_Project.listInputs.Count; z++)
 				{
-					// State 2 marks the saved input as modified so the project keeps track of the
+					// Changed marks the saved input as modified so the project keeps track of the
 					// replacement.
 					if (m_Project.listInputs[z].nID == fmt.nID)
 					{
-						m_Project.listInputs[z].nState = 2;	// 2 = modified file
+						m_Project.listInputs[z].nState = (int)EState.Changed;
 						break;
 					}
 				}

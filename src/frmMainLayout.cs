@@ -657,8 +657,7 @@ namespace MViewWin
             int nCam = Convert.ToInt16(btn.Tag);
             CComp? ctrl = FindCamAt(nCam - 1);
             if (ctrl == null) return;
-            CFormat format;
-            format = ctrl.GetFormat();
+            CFormat format = ctrl.GetFormat();
 
             // The old markers are read before the dialog runs, because they are needed to shift
             // the switch points afterwards.

@@ -82,9 +82,9 @@ namespace MViewWin
                 for (int ix = 0; ix < saveProj.listInputs.Count; ix++)
                 {
                     CFormat fmat = saveProj.listInputs[ix];
-                    // Inputs in state 1 are skipped. Any other input is looked up by ID among the
+                    // Deleted inputs are skipped. Any other input is looked up by ID among the
                     // non-placeholder panels.
-                    if (fmat.nState != 1)
+                    if (fmat.nState != (int)EState.Deleted)
                     {
                         bool bFound = false;
                         CFormat? filesWith = fmat;
@@ -92,7 +92,7 @@ namespace MViewWin
                         {
                             if (!ctrl.IsPlaceholder())
                             {
-                                if (fmat.nState == 2)
+                                if (fmat.nState == (int)EState.Changed)
                                 {
                                     if (ctrl.GetFormatUpdated().nID == fmat.nID)
                                     {

@@ -48,9 +48,7 @@ namespace MViewWin
             {
                 this.comboVideos.Items.Add(i);
             }
-            int index;
-            index = this.comboVideos.Items.IndexOf(this.NumVideos);
-            this.comboVideos.SelectedIndex = index;
+            this.comboVideos.SelectedIndex = this.comboVideos.Items.IndexOf(this.NumVideos);
             
             foreach (string s in CVideoBitrate.GetBitrates())
                 {
@@ -96,12 +94,9 @@ namespace MViewWin
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            int num = 9;
-            
             // comboVideos is editable (MaxLength 2), so its text is parsed rather than its index
-            // read. TryParse sets num to 0 on failure, so NumVideos changes only on a successful
-            // parse.
-            if (int.TryParse(this.comboVideos.Text, out num))
+            // read. NumVideos changes only on a successful parse.
+            if (int.TryParse(this.comboVideos.Text, out int num))
             {
                this.NumVideos = num;
             }
@@ -112,10 +107,9 @@ namespace MViewWin
             this.AudioBitrate = this.comboBitrateAudio.SelectedIndex;
             this.AudioSamplerate = this.comboAudioSamplerate.SelectedIndex;
 
-            int time = 1;
             // Any integer up to five characters long is accepted, including 0 and negative values.
             // Non-numeric text keeps the previous StillSeconds.
-            if (int.TryParse(this.txtStillTime.Text, out time))
+            if (int.TryParse(this.txtStillTime.Text, out int time))
             {
                 this.StillSeconds = time;
             }
@@ -150,10 +144,8 @@ namespace MViewWin
             this.EncoderVideo = 0;
             this.OutputDuration = false;
 
-            int index;
             // The same lookup as on load. 9 lies in 2 to 16, so an item is always found.
-            index = this.comboVideos.Items.IndexOf(this.NumVideos);
-            this.comboVideos.SelectedIndex = index;
+            this.comboVideos.SelectedIndex = this.comboVideos.Items.IndexOf(this.NumVideos);
             this.comboBitrateVid.SelectedIndex = this.VideoBitrate;
             this.comboBitrateAudio.SelectedIndex = this.AudioBitrate;
             this.comboAudioSamplerate.SelectedIndex = this.AudioSamplerate;
