@@ -18,8 +18,7 @@ namespace MViewWin
 				{
 					// The file is opened only to test access; an exception means another instance
 					// holds it, and the form closes before any setup runs.
-					FileStream fs = File.OpenRead(m_strOpenProjectFile);
-					fs.Close();
+					File.OpenRead(m_strOpenProjectFile).Close();
 				}
 			}
 			catch (Exception)
@@ -348,7 +347,7 @@ namespace MViewWin
 			// Delete
 			if (nMsgType == MSGS.MSG_DELETE)
 			{
-				string strTemp = m_Project.GetTempFolder();
+				string strTempFolder = m_Project.GetTempFolder();
 
 				CComp comp = FindCtrl(nCtrlID);
 				if (comp != null)
@@ -361,8 +360,8 @@ namespace MViewWin
 					// Temporary files of a clip that was never saved are removed.
 					if (comp.IsNewVid())
 					{
-						MiscFunctions.DeleteFile(strTemp + fmt.strConvertedFile);
-						MiscFunctions.DeleteFile(strTemp + fmt.strStill);
+						MiscFunctions.DeleteFile(strTempFolder + fmt.strConvertedFile);
+						MiscFunctions.DeleteFile(strTempFolder + fmt.strStill);
 					}
 					bool bNewStill = comp.NewStill();
 
@@ -406,14 +405,14 @@ namespace MViewWin
 					}
 					if (!bStillUsed)
 					{
-						MiscFunctions.DeleteFile(strTemp + fmt.strConvertedFile);
-						MiscFunctions.DeleteFile(strTemp + fmt.strStill);
+						MiscFunctions.DeleteFile(strTempFolder + fmt.strConvertedFile);
+						MiscFunctions.DeleteFile(strTempFolder + fmt.strStill);
 					}
 
 					if (bNewStill)
 					{
 						// The temporary still image is named after the control ID.
-						MiscFunctions.DeleteFile(strTemp + "imgtemp_" + nCtrlID.ToString() + ".jpg");
+						MiscFunctions.DeleteFile(strTempFolder + "imgtemp_" + nCtrlID.ToString() + ".jpg");
 					}
 
 					// Delete key in dictionary
