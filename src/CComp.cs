@@ -83,7 +83,7 @@ namespace MViewWin
         CFormat m_FmtUpdate;//format of updated, waiting to be saved
 
         /// <summary>
-        /// Call st CComp constructor
+        /// Placeholder tile with only the import button.
         /// </summary>
         public CComp(frmMain frmParent)
         {
@@ -154,7 +154,7 @@ namespace MViewWin
         }
 
         /// <summary>
-        /// Call by CView CreateControl, from existing content project.
+        /// Tile for a clip, called by frmMain for an imported clip or one from an opened project.
         /// </summary>
         public CComp(CFormat fmt, int nID, string strDirectoryTemp, frmMain frmParent, int nTotal, int nWidth, int nHeight)
         {

@@ -5,15 +5,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using LibVLCSharp;
 using LibVLCSharp.WinForms;
-using Microsoft.VisualBasic;
 using Microsoft.Win32;
-using System.Media;
-using System.Xml.Linq;
 
 namespace MViewWin
 {
